@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Content;
 using PjtJeu.Classe.Statistiques;
 using Microsoft.Xna.Framework.Input;
 using Penumbra;
-using PjtJeu.Classe.Bonus;
 
 namespace PjtJeu.Classe
 {

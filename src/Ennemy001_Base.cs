@@ -5,7 +5,6 @@ using PjtJeu.Classe.ComportementMovables;
 using PjtJeu.Classe.GameObjects;
 using PjtJeu.Classe.Statistiques;
 using System.Collections.Generic;
-using static PjtJeu.Classe.Characters;
 
 namespace PjtJeu.Classe
 {

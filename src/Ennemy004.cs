@@ -43,7 +43,7 @@ namespace PjtJeu.Classe
             // pi/2 because the sprite's angle convention differs from the rectangle's, which is
             // drawn along +X.
             if(this.SimpleTexture != null)
-                spriteBatch.Draw(this.SimpleTexture, new Rectangle((int)Position.X, (int)Position.Y, 10000, 1), null, new Color(this.Color.R, this.Color.G, this.Color.B, 60), this.subEnnemies.First().Angle - MathHelper.PiOver2, new Vector2(0, 0), SpriteEffects.None, 1.0f);
+                spriteBatch.Draw(this.SimpleTexture, new Rectangle((int)Position.X, (int)Position.Y, 10000, 1), null, new Color(this.Color.R, this.Color.G, this.Color.B, (byte)60), this.subEnnemies.First().Angle - MathHelper.PiOver2, new Vector2(0, 0), SpriteEffects.None, 1.0f);
         }
 
         public override Ennemy Clone()

@@ -57,7 +57,7 @@ namespace PjtJeu.Classe
 
         public virtual void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(Texture, Position, null, Source, Origin, Angle, Scale, Color, SpriteEffects.None, 0);
+            spriteBatch.Draw(Texture, Position, Source, Color, Angle, Origin, Scale, SpriteEffects.None, 0);
 
         }
 

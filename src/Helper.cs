@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
+using PjtJeu.Classe.ComportementMovables;
 using PjtJeu.Classe.GameObjects;
 using System;
 using System.Collections.Generic;
@@ -699,7 +700,7 @@ namespace PjtJeu.Classe
 							// Flame objects deal damage without pushing.
 							if(e1.GetType().Name != "Flamme")
                             {
-								e2.lstComportementMovable.Add(new AvancerVersPoint(destination, -e1.pushPower / 14f, 150, 150, true));
+								e2.lstComportementMovable.Add(new AvancerVersPoint(destination, -e1.pushPower / 14f, 150, 150, true, true));
 							}
 						}
 
@@ -830,7 +831,7 @@ namespace PjtJeu.Classe
 			rectangle = textures["rectangle"];
 
 			spriteBatch.Draw(rectangle, coords, color);
-			spriteBatch.Draw(iconTexture, null, new Rectangle(coords.X + 1, coords.Y + 1, coords.Width - 2, coords.Height - 2), null, null, angle, null, Color.White);
+			spriteBatch.Draw(iconTexture, new Rectangle(coords.X + 1, coords.Y + 1, coords.Width - 2, coords.Height - 2), null, Color.White, angle, Vector2.Zero, SpriteEffects.None, 0);
 		}
 
 		/// <summary>
@@ -1029,7 +1030,7 @@ namespace PjtJeu.Classe
 		/// <summary>
 		/// Save folder under the user's documents folder; Save expects it to exist.
 		/// </summary>
-		static string savedFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\My Games\\Red Aleph\\";
+		static string savedFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/My Games/Red Aleph/";
 
 		/// <summary>
 		/// Restores settings and challenges when a save exists; with no file, the defaults stay as

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Penumbra;
 using PjtJeu.Classe.GameObjects;
+using PjtJeu.Dispositifs;
 
 namespace PjtJeu.Classe
 {
@@ -669,8 +670,8 @@ namespace PjtJeu.Classe
                 Vector2 lefttexturepos = new Vector2(175, 300);
 
                 spritebatch.DrawString(font, Helper.getText("Level_Competence1"), leftpos, Helper.GetTextColor(), 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-                spritebatch.Draw(Helper.textures["leftClick"], lefttexturepos, null, null, null, 0f, new Vector2(0.5f), Helper.GetTextColor(), SpriteEffects.None, 0f);
-                spritebatch.Draw(Helper.textures["leftClickColor"], lefttexturepos, null, null, null, 0f, new Vector2(0.5f), this.player.Color, SpriteEffects.None, 0f);
+                spritebatch.Draw(Helper.textures["leftClick"], lefttexturepos, null, Helper.GetTextColor(), 0f, Vector2.Zero, new Vector2(0.5f), SpriteEffects.None, 0f);
+                spritebatch.Draw(Helper.textures["leftClickColor"], lefttexturepos, null, this.player.Color, 0f, Vector2.Zero, new Vector2(0.5f), SpriteEffects.None, 0f);
 
                 Vector2 mvtpos = new Vector2(540, 460);
                 spritebatch.DrawString(font, Helper.getText("Level_Mouvements"), mvtpos, Helper.GetTextColor(), 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
@@ -681,8 +682,8 @@ namespace PjtJeu.Classe
                 Vector2 righttexturepos = new Vector2(925, 300);
 
                 spritebatch.DrawString(font, Helper.getText("Level_Competence2"), rightpos, Helper.GetTextColor(), 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
-                spritebatch.Draw(Helper.textures["rightClick"], righttexturepos, null, null, null, 0f, new Vector2(0.5f), Helper.GetTextColor(), SpriteEffects.None, 0f);
-                spritebatch.Draw(Helper.textures["rightClickColor"], righttexturepos, null, null, null, 0f, new Vector2(0.5f), this.player.Color, SpriteEffects.None, 0f);
+                spritebatch.Draw(Helper.textures["rightClick"], righttexturepos, null, Helper.GetTextColor(), 0f, Vector2.Zero, new Vector2(0.5f), SpriteEffects.None, 0f);
+                spritebatch.Draw(Helper.textures["rightClickColor"], righttexturepos, null, this.player.Color, 0f, Vector2.Zero, new Vector2(0.5f), SpriteEffects.None, 0f);
             }
             private void drawStartWaveText()
             {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using System.Windows.Forms;
-using PjtJeu.Level;
 
 namespace PjtJeu.Classe
 {
@@ -27,7 +25,7 @@ namespace PjtJeu.Classe
             get => !ray.endPos.Equals(ray.startPos);
         }
 
-        public Movable(Level.Level level, ContentManager content, Texture2D _texture, int totalAnimationFrames, int frameWidth, int frameHeight, float speed, Vector2 _scale)
+        public Movable(Level level, ContentManager content, Texture2D _texture, int totalAnimationFrames, int frameWidth, int frameHeight, float speed, Vector2 _scale)
             : base(level, content, _texture, totalAnimationFrames, frameWidth, frameHeight, _scale)
         {
             vitesseDeplacement = speed;

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using PjtJeu.Classe.Statistiques;
 using PjtJeu.Classe;
-using static PjtJeu.Classe.Characters;
 using PjtJeu.Classe.ComportementMovables;
 using PjtJeu.Classe.Comportement;
 

@@ -2,8 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using System.Windows.Forms;
-using PjtJeu.Level;
 
 namespace PjtJeu.Classe
 {
@@ -13,7 +11,7 @@ namespace PjtJeu.Classe
     /// </summary>
     public abstract class NonMovable : Entity
     {
-        public NonMovable(Level.Level level, ContentManager content, Texture2D _texture, int totalAnimationFrames, int frameWidth, int frameHeight, Vector2 _scale)
+        public NonMovable(Level level, ContentManager content, Texture2D _texture, int totalAnimationFrames, int frameWidth, int frameHeight, Vector2 _scale)
             : base(level, content, _texture, totalAnimationFrames, frameWidth, frameHeight, _scale)
         { }
     }

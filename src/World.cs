@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Media;
 using PjtJeu.Classe.Menus;
 using Penumbra;
 using System;
-using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -41,6 +40,7 @@ namespace PjtJeu.Classe
         PointLight mouseLight;
         bool increasing;
         KeyboardState kbOld;
+        public Form1 form1;
 
 
         public World(Game game, ContentManager _content, GraphicsDeviceManager _graphics, PenumbraComponent penumbra)
@@ -421,6 +421,7 @@ namespace PjtJeu.Classe
                             {
                                 item.Draw(spritebatch);
                             }
+                            form1?.Draw(spritebatch);
                         }
                         
                     }
@@ -636,6 +637,17 @@ namespace PjtJeu.Classe
                             updateMenuButtonCredits(gameTime);
                             IsCredit = retourMenuQuandEchap(IsCredit);
                         }
+                        else if (form1 != null)
+                        {
+                            form1.Update(gameTime);
+                            if (!form1.IsOpen)
+                            {
+                                form1 = null;
+                                // Flags a rebuild so the login button shows the logged-in name
+                                // after the dialog.
+                                hasLanguageChanged = true;
+                            }
+                        }
                         else
                         {
                             updateMenuButton(gameTime);
@@ -731,35 +743,9 @@ namespace PjtJeu.Classe
                         case 6:
                             //connexion gamejolt
                             Helper.PlaySoundEffect(Helper.GetMenuSelection());
-                            // The game window is sent back, and fullscreen is left, so the modal
-                            // login form can be seen. Fullscreen is restored after the form
+                            // The login box is drawn over the menu, whose buttons wait until it
                             // closes.
-                            Form controlForm = (Form)Form.FromHandle(game.Window.Handle);
-                            controlForm.SendToBack();
-                            bool isfullscreen = false;
-                            if (graphics.IsFullScreen)
-                            {
-                                isfullscreen = true;
-                                graphics.ToggleFullScreen();
-                                graphics.ApplyChanges();
-                                controlForm.Location = new System.Drawing.Point(0, 0);
-                            }
-                            Form1 form1 = new Form1();
-                            // Flags a rebuild so the login button shows the logged-in name after
-                            // the dialog.
-                            hasLanguageChanged = true;
-                            // ShowDialog blocks the game loop until the form is closed.
-                            form1.ShowDialog(controlForm);
-                            form1.Dispose();
-                            if (isfullscreen)
-                            {
-                                graphics.ToggleFullScreen();
-                                graphics.ApplyChanges();
-                            }
-                            // The borderless flag is cleared again after the fullscreen round
-                            // trip.
-                            game.Window.IsBorderless = false;
-                            controlForm.BringToFront();
+                            form1 = new Form1(game.Window, content, penumbra);
                             break;
                         case 7:
                             //credits
@@ -843,8 +829,7 @@ namespace PjtJeu.Classe
                             {
                                 // Windowed mode gets a fixed single border, so the window cannot
                                 // be resized.
-                                Form controlForm = (Form)Form.FromHandle(game.Window.Handle);
-                                controlForm.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+                                game.Window.AllowUserResizing = false;
                                 item.text = Helper.getText("Menu_PleinEcranNon");
                             }
                             break;
@@ -939,40 +924,40 @@ namespace PjtJeu.Classe
                     switch (index)
                     {
                         case 1:
-                            System.Diagnostics.Process.Start("mailto:contact@game-studio.example");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mailto:contact@game-studio.example") { UseShellExecute = true });
                             break;
                         case 3:
-                            System.Diagnostics.Process.Start("http://incompetech.com/");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://incompetech.com/") { UseShellExecute = true });
                             break;
                         case 4:
-                            System.Diagnostics.Process.Start("http://opengameart.org/users/artist-one");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://opengameart.org/users/artist-one") { UseShellExecute = true });
                             break;
                         case 5:
-                            System.Diagnostics.Process.Start("http://www.composer-two.example");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.composer-two.example") { UseShellExecute = true });
                             break;
                         case 6:
-                            System.Diagnostics.Process.Start("http://www.newgrounds.com/audio/listen/520917");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.newgrounds.com/audio/listen/520917") { UseShellExecute = true });
                             break;
                         case 7:
-                            System.Diagnostics.Process.Start("http://www.newgrounds.com/audio/listen/522782");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.newgrounds.com/audio/listen/522782") { UseShellExecute = true });
                             break;
                         case 8:
-                            System.Diagnostics.Process.Start("http://www.newgrounds.com/audio/listen/682938");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.newgrounds.com/audio/listen/682938") { UseShellExecute = true });
                             break;
                         case 9:
-                            System.Diagnostics.Process.Start("http://www.newgrounds.com/audio/listen/514396");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.newgrounds.com/audio/listen/514396") { UseShellExecute = true });
                             break;
                         case 10:
-                            System.Diagnostics.Process.Start("http://www.newgrounds.com/audio/listen/673010");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.newgrounds.com/audio/listen/673010") { UseShellExecute = true });
                             break;
                         case 11:
-                            System.Diagnostics.Process.Start("https://soundcloud.com/artist-three");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://soundcloud.com/artist-three") { UseShellExecute = true });
                             break;
                         case 13:
-                            System.Diagnostics.Process.Start("http://www.monogame.net/");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.monogame.net/") { UseShellExecute = true });
                             break;
                         case 14:
-                            System.Diagnostics.Process.Start("https://github.com/discosultan/penumbra");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://github.com/discosultan/penumbra") { UseShellExecute = true });
                             break;
                         case 16:
                             //retour

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using PjtJeu.Classe;
 using Penumbra;
 using Microsoft.Xna.Framework.Input;
-using System.Windows.Forms;
 using MonoGame.Extended;
 using MonoGame.Extended.ViewportAdapters;
 
@@ -42,10 +41,6 @@ namespace PjtJeu
             graphics = new GraphicsDeviceManager(this);
             graphics.HardwareModeSwitch = true;
             graphics.PreferMultiSampling = true;
-            // On the Windows desktop platform the game window handle belongs to a Windows Forms
-            // form, which is why this cast works.
-            System.Windows.Forms.Form form = (System.Windows.Forms.Form)System.Windows.Forms.Form.FromHandle(Window.Handle);
-            form.TopMost = false;
             graphics.PreferredBackBufferWidth = Helper.GetWindowWidth();
             graphics.PreferredBackBufferHeight = Helper.GetWindowHeight();
             // ApplyChanges makes the preferred back-buffer size take effect now, so the device
@@ -67,8 +62,7 @@ namespace PjtJeu
             // World receives penumbra before penumbra.Initialize is called there.
             world = new World(this, Content, graphics, penumbra);
 
-            System.Windows.Forms.Form form = (System.Windows.Forms.Form)System.Windows.Forms.Form.FromHandle(Window.Handle);
-            form.Location = new System.Drawing.Point(0, 0);
+            Window.Position = new Point(0, 0);
             Helper.Random = new System.Random();
 
             base.Initialize();
@@ -89,8 +83,8 @@ namespace PjtJeu
 
             // CreateDirectory does nothing when the folder already exists, so this can run on
             // every launch.
-            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\My Games\\");
-            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\My Games\\Red Aleph\\");
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/My Games/");
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/My Games/Red Aleph/");
         }
 
         protected override void LoadContent()
@@ -221,11 +215,11 @@ namespace PjtJeu
             // Palette 6 draws a white cursor. Every other palette tints it with the player colour.
             if (Helper.palette == 6)
             {
-                spriteBatch.Draw(cursorTex, cursorPos, origin: new Vector2(cursorTex.Height / 2, cursorTex.Width / 2), color: Color.White);
+                spriteBatch.Draw(cursorTex, cursorPos, null, Color.White, 0f, new Vector2(cursorTex.Height / 2, cursorTex.Width / 2), Vector2.One, SpriteEffects.None, 0f);
             }
             else
             {
-                spriteBatch.Draw(cursorTex, cursorPos, origin: new Vector2(cursorTex.Height / 2, cursorTex.Width / 2), color: Helper.GetPlayerColor());
+                spriteBatch.Draw(cursorTex, cursorPos, null, Helper.GetPlayerColor(), 0f, new Vector2(cursorTex.Height / 2, cursorTex.Width / 2), Vector2.One, SpriteEffects.None, 0f);
             }
             spriteBatch.End();
 

@@ -27,7 +27,7 @@ namespace PjtJeu.Classe.Statistiques
             return this.timeBeforeCanShoot;
         }
 
-        public GestionRechargement(int _reloadTime, int _delayBetweenBullet, int numberOfAmmunitionInLoader)
+        public GestionRechargement(int _reloadTime, int _delayBetweenBullet = 1, int numberOfAmmunitionInLoader = 1)
         {
             this.quantiteBalleChargeur = numberOfAmmunitionInLoader;
             this.currentNumberAmmunition = numberOfAmmunitionInLoader;
