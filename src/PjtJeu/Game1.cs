@@ -33,6 +33,7 @@ namespace PjtJeu
 
         private Vector2 baseScreenSize = new Vector2(Helper.GetWindowWidth(), Helper.GetWindowHeight());
         public BoxingViewportAdapter viewportAdapter;
+        private readonly GameSynchronizationContext synchronizationContext = new GameSynchronizationContext();
 
         public Game1()
         {
@@ -48,6 +49,8 @@ namespace PjtJeu
             graphics.ApplyChanges();
 
             Content.RootDirectory = "Content";
+            // Continuations scheduled from the game thread (the kamikaze sprites) come back to it.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(synchronizationContext);
             Helper.Random = new System.Random();
 
             penumbra = new PenumbraComponent(this);
@@ -131,6 +134,8 @@ namespace PjtJeu
             {
                 Mouse.SetPosition(Mouse.GetState().X, Helper.GetWindowHeight());
             }
+
+            synchronizationContext.RunPosted();
 
             // This is cleared every frame so the once-per-frame random colour can be drawn again.
             Helper.onceRandomColor = false;
@@ -295,6 +300,28 @@ namespace PjtJeu
             var x = viewport.Width / 2 - width / 2;
             var y = viewport.Height / 2 - height / 2;
             GraphicsDevice.Viewport = new Viewport(x, y, width, height);
+        }
+    }
+
+    /// <summary>
+    /// Runs what is posted to it on the game thread, at the start of each Update, as the window
+    /// message loop of the Windows build did.
+    /// </summary>
+    public class GameSynchronizationContext : System.Threading.SynchronizationContext
+    {
+        private readonly System.Collections.Concurrent.ConcurrentQueue<System.Action> posted = new System.Collections.Concurrent.ConcurrentQueue<System.Action>();
+
+        public override void Post(System.Threading.SendOrPostCallback d, object state)
+        {
+            posted.Enqueue(() => d(state));
+        }
+
+        public void RunPosted()
+        {
+            while (posted.TryDequeue(out System.Action action))
+            {
+                action();
+            }
         }
     }
 }
