@@ -1030,7 +1030,7 @@ namespace PjtJeu.Classe
 		/// <summary>
 		/// Save folder under the user's documents folder; Save expects it to exist.
 		/// </summary>
-		static string savedFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/My Games/Red Aleph/";
+		static string savedFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify) + "/My Games/Red Aleph/";
 
 		/// <summary>
 		/// Restores settings and challenges when a save exists; with no file, the defaults stay as

@@ -9,6 +9,8 @@ using PjtJeu;
 using PjtJeu.Classe;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PjtJeu.Tests
 {
     /// <summary>
@@ -29,7 +31,11 @@ namespace PjtJeu.Tests
             Home = Path.Combine(Path.GetTempPath(), "pjtjeu-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("HOME", Home);
-            Environment.SetEnvironmentVariable("BROWSER", "echo");
+            // The desktop's browser, for xdg-open: it writes down the address it is given.
+            string navigateur = Path.Combine(Home, "navigateur");
+            File.WriteAllText(navigateur, "#!/bin/sh\necho \"$1\" >> \"$(dirname \"$0\")/navigateur.txt\"\n");
+            Process.Start("chmod", "+x " + navigateur).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", navigateur);
             var pret = new ManualResetEventSlim();
             thread = new Thread(() =>
             {
@@ -55,6 +61,40 @@ namespace PjtJeu.Tests
         }
 
         public World World => (World)typeof(Game1).GetField("world", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+
+        /// <summary>Clicks the button at that place in one of World's button lists.</summary>
+        public void Clic(string liste, int index)
+        {
+            Clic(Sur(() => Champ<System.Collections.Generic.List<Classe.Menus.Button>>(World, liste)[index].Position));
+        }
+
+        /// <summary>
+        /// "Play" from the main menu, up to the first wave. The intro screen lasts 300 drawn
+        /// frames, a minute and more under software OpenGL, so its count is moved to its end.
+        /// </summary>
+        public Level LancerUnePartie()
+        {
+            Clic("MenuButtons", 0);
+            Attendre(() => World.level != null);
+            Level level = World.level;
+            Sur(() => Fixer(level, "compteurStarting", 300));
+            Attendre(() => level.currentState == Level.LevelState.IsPlaying && level.Vague.lstEnnemy.Count > 0, 60000);
+            return level;
+        }
+
+        /// <summary>Escape, then "back to menu" in the pause menu.</summary>
+        public void RetourAuMenu()
+        {
+            Touche("Escape");
+            Attendre(() => World.IsPaused);
+            Clic("MenuButtonsPause", 2);
+            Attendre(() => World.level == null);
+        }
+
+        public static void Fixer(object objet, string nom, object valeur)
+        {
+            objet.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(objet, valeur);
+        }
 
         public static T Champ<T>(object objet, string nom)
         {
@@ -92,18 +132,29 @@ namespace PjtJeu.Tests
         /// <summary>A click that lasts a few frames, as Button.Update needs to see the press.</summary>
         public void Clic(Vector2 position, int bouton = 1)
         {
-            Xdotool($"mousemove {(int)position.X + 10} {(int)position.Y} mousedown {bouton}");
-            Thread.Sleep(150);
+            Souris((int)position.X + 10, (int)position.Y);
+            Xdotool($"mousedown {bouton}");
+            Thread.Sleep(400);
             Xdotool($"mouseup {bouton}");
-            Thread.Sleep(150);
+            Thread.Sleep(400);
         }
 
-        public void Touche(string touche, int ms = 150)
+        /// <summary>
+        /// Puts the pointer there. SDL takes the position of an absolute move from xdotool only
+        /// once a relative move follows it.
+        /// </summary>
+        public static void Souris(int x, int y)
+        {
+            Xdotool($"mousemove {x} {y} mousemove_relative 1 0 mousemove_relative -- -1 0");
+            Thread.Sleep(300);
+        }
+
+        public void Touche(string touche, int ms = 400)
         {
             Xdotool("keydown " + touche);
             Thread.Sleep(ms);
             Xdotool("keyup " + touche);
-            Thread.Sleep(100);
+            Thread.Sleep(400);
         }
 
         public static string Xdotool(string arguments)
@@ -140,6 +191,7 @@ namespace PjtJeu.Tests
         }
     }
 
+    // One game window at a time.
     [CollectionDefinition("jeu")]
     public class CollectionJeu : ICollectionFixture<Jeu>
     {

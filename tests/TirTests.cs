@@ -21,7 +21,7 @@ namespace PjtJeu.Tests
         public void UnTirDuJoueurBlesseLEnnemiQuIlAtteint()
         {
             // The player aims at the mouse: straight up from its start.
-            Jeu.Xdotool("mousemove 640 100");
+            Jeu.Souris(640, 100);
             jeu.Sur(() =>
             {
                 var arene = new Arene(jeu);

@@ -121,7 +121,7 @@ namespace PjtJeu.Classe.Menus
             SpriteFont small = Helper.spritefonts["Font/5x5_square_small"];
             SpriteFont tiny = Helper.spritefonts["Font/5x5_square_tiny"];
             Texture2D pixel = Helper.textures["rectangle"];
-            spriteBatch.Draw(pixel, cadre, Color.Black * 0.9f);
+            spriteBatch.Draw(pixel, cadre, Color.Black);
             spriteBatch.DrawString(small, Helper.getText("GamejoltFenetre"), new Vector2(cadre.X + 40, cadre.Y + 20), Helper.GetPaletteMainColor());
             spriteBatch.DrawString(tiny, Helper.getText("GamejoltLabel1"), new Vector2(champNom.X, champNom.Y - 25), Helper.GetTextColor());
             spriteBatch.DrawString(tiny, Helper.getText("GamejoltLabel2"), new Vector2(champJeton.X, champJeton.Y - 25), Helper.GetTextColor());

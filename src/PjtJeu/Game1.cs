@@ -86,8 +86,8 @@ namespace PjtJeu
 
             // CreateDirectory does nothing when the folder already exists, so this can run on
             // every launch.
-            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/My Games/");
-            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/My Games/Red Aleph/");
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.DoNotVerify) + "/My Games/");
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.DoNotVerify) + "/My Games/Red Aleph/");
         }
 
         protected override void LoadContent()
