@@ -29,7 +29,6 @@ namespace PjtJeu.Classe.GameObjects
             segment = Helper.textures[dossier + "Lightning Segment"];
             this.epaisseur = epaisseur;
             Position = (depart + arrivee) / 2;
-            Angle = angle;
             // The hit box stands up at angle 0, so it is turned onto the line from depart to
             // arrivee.
             Vector2 direction = arrivee - depart;
@@ -40,7 +39,7 @@ namespace PjtJeu.Classe.GameObjects
 
             // Each inner point is moved sideways at random, by at most a fifth of a segment.
             Vector2 normale = direction == Vector2.Zero ? Vector2.Zero : Vector2.Normalize(new Vector2(-direction.Y, direction.X));
-            float ecartMax = direction.Length() / Math.Max(1, nbSegments) / 5 * 5;
+            float ecartMax = direction.Length() / Math.Max(1, nbSegments) / 5;
             points.Add(depart);
             for (int i = 1; i < nbSegments; i++)
             {
