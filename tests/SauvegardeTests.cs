@@ -31,7 +31,9 @@ namespace PjtJeu.Tests
                 Helper.OptVolumeMusique = volume;
                 Helper.Save();
             });
-            Assert.True(File.Exists(Path.Combine(jeu.Home, "Documents", "My Games", "Red Aleph", "save.sav")));
+            string[] sauvegardes = Directory.GetFiles(jeu.Home, "save.sav", SearchOption.AllDirectories);
+            Assert.Single(sauvegardes);
+            Assert.StartsWith(Path.Combine(jeu.Home, "Documents", "My Games") + Path.DirectorySeparatorChar, sauvegardes[0]);
         }
     }
 }
