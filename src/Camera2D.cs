@@ -36,19 +36,20 @@ namespace PjtJeu.Classe
 
         /// <summary>
         /// Each call pulls each axis toward 0 by 1 plus a fifth of its value. For example, X = 10
-        /// becomes 10 − 1 − 2 = 7. Shake from Game1 therefore dies out over a few frames.
+        /// becomes 10 − 1 − 2 = 7, and a step never goes past 0. Shake from Game1 therefore dies
+        /// out over a few frames.
         /// </summary>
         public void Update()
         {
             if (Position.X < 0)
-                Position = new Microsoft.Xna.Framework.Vector2(Position.X + 1 + -Position.X / 5, Position.Y);
+                Position = new Microsoft.Xna.Framework.Vector2(MathHelper.Min(0, Position.X + 1 + -Position.X / 5), Position.Y);
             if (Position.X > 0)
-                Position = new Microsoft.Xna.Framework.Vector2(Position.X - 1 - Position.X / 5, Position.Y);
+                Position = new Microsoft.Xna.Framework.Vector2(MathHelper.Max(0, Position.X - 1 - Position.X / 5), Position.Y);
 
             if (Position.Y < 0)
-                Position = new Microsoft.Xna.Framework.Vector2(Position.X, Position.Y + 1 + -Position.Y / 5);
+                Position = new Microsoft.Xna.Framework.Vector2(Position.X, MathHelper.Min(0, Position.Y + 1 + -Position.Y / 5));
             if (Position.Y > 0)
-                Position = new Microsoft.Xna.Framework.Vector2(Position.X, Position.Y - 1 - Position.Y / 5);
+                Position = new Microsoft.Xna.Framework.Vector2(Position.X, MathHelper.Max(0, Position.Y - 1 - Position.Y / 5));
         }
     }
 }

@@ -59,7 +59,7 @@ namespace PjtJeu.Classe
             if (damageTaken != 0)
             {
                 FloatingText damageText = new FloatingText(level, damageTaken.ToString(), true);
-                Random random = new Random();
+                Random random = Helper.Random;
                 Vector2 newPos = Position;
                 // NextDouble() * 20 - 10 lies in [-10, 10), so pop-ups from the same spot land up
                 // to 10 pixels apart and don't stack exactly.

@@ -86,7 +86,6 @@ namespace PjtJeu.Classe
                     frameIndex = 0;
                 }
                 Source = new Rectangle(frameIndex * frameWidth, frameWidth * (frameIndex / totalFrames), frameWidth, frameHeight);
-                time += (float)gameTime.ElapsedGameTime.TotalSeconds;
             }
             // Update runs on every call, animated or not.
             Update(gameTime);

@@ -604,17 +604,16 @@ namespace PjtJeu.Classe
 		}
 
 		/// <summary>
-		/// A new instance per call lets the same effect overlap itself.
+		/// Fire and forget: MonoGame takes a pooled instance per call and reuses it once it has
+		/// played, so the same effect can overlap itself.
 		/// </summary>
 		public static void PlaySoundEffect(SoundEffect effect, bool pitchVariation = true)
 		{
 
-			SoundEffectInstance sound = effect.CreateInstance();
 			// MonoGame pitch runs from -1 to 1; this gives a random shift in [-0.25, 0.25).
-			if (pitchVariation) sound.Pitch = (float)(Random.NextDouble() / 2 - 0.25);
+			float pitch = pitchVariation ? (float)(Random.NextDouble() / 2 - 0.25) : 0f;
 			// Converts the 0 to 100 setting to MonoGame's 0 to 1 volume.
-			sound.Volume = Helper.OptVolumeBruitage / 100f;
-			sound.Play();
+			effect.Play(Helper.OptVolumeBruitage / 100f, pitch, 0f);
 		}
 
 		//Utility

@@ -786,10 +786,8 @@ namespace PjtJeu.Classe
                     break;
                 case LevelState.IsPlaying:
                 case LevelState.IsFightingBoss:
-                case LevelState.IsDying:
                     // Wave 0 never counts as finished, so no choice screen opens before the first
-                    // real wave. Dying is included, so a wave cleared while dying still switches
-                    // to the choice state.
+                    // real wave. A wave cleared while dying leaves the level dying.
                     if (this.Vague.toBeDeleted && actualWaveNumber > 0)
                         currentState = LevelState.IsDisplayingModificator;
                     break;
@@ -945,14 +943,14 @@ namespace PjtJeu.Classe
                 if (skillNumber == 2)
                 {
                     // --- Ajoute les modificateurs liés aux Passifs ---
-                    List<int> modificateurRandom = Enumerable.Range(0, player.modificateurs.Where(z => z.canEquip).ToList().Count).OrderBy(u => Helper.Random.Next()).Take(Math.Max(player.modificateurs.Where(z => z.canEquip).ToList().Count, nbModif)).ToList();
+                    List<int> modificateurRandom = Enumerable.Range(0, player.modificateurs.Where(z => z.canEquip).ToList().Count).OrderBy(u => Helper.Random.Next()).Take(Math.Min(player.modificateurs.Where(z => z.canEquip).ToList().Count, nbModif)).ToList();
 
-                    for (int i = 0; i < nbModif; i++)
+                    for (int i = 0; i < modificateurRandom.Count; i++)
                     {
                         lstModificateur.Add(player.modificateurs.Where(z => z.canEquip).ToList()[modificateurRandom[i]]);
                     }
                 }
-                else if (player.skills[skillNumber].modificateurs.Where(z => z.canEquip).ToList().Count > nbModif)
+                else if (player.skills[skillNumber].modificateurs.Where(z => z.canEquip).ToList().Count >= nbModif)
                 {
                     // --- Ajoute les modificateurs liés aux skills ---
                     List<int> modificateurRandom = Enumerable.Range(0, player.skills[skillNumber].modificateurs.Where(z => z.canEquip).ToList().Count).OrderBy(u => Helper.Random.Next()).Take(Math.Max(player.skills[skillNumber].modificateurs.Where(z => z.canEquip).ToList().Count, nbModif)).ToList();

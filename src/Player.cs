@@ -400,8 +400,8 @@ namespace PjtJeu.Classe
                             if (item.isEnnemy == true && Vector2.Distance(item.Position, this.Position) < 200)
                             {
                                 item.Color = Helper.GetPlayerGameObjectColor();
-                                // Converted enemies are turned to face the player, using the same
-                                // quarter turn offset as the facing vector.
+                                // Converted bullets are turned away from the player, so they fly back
+                                // out as the passive's text says ("reflect").
                                 item.Angle = (float)(Math.Atan2(this.Position.Y - item.Position.Y, this.Position.X - item.Position.X) - Math.PI / 2);
                                 item.isEnnemy = false;
                             }

@@ -37,7 +37,7 @@ namespace PjtJeu.Classe
         /// <summary>
         /// Segment crossing test. t1 and t2 are the positions along this ray and along r2D. A
         /// crossing counts only when both are in [0, 1], so touching endpoints counts too. det 0
-        /// means the rays are parallel.
+        /// means the rays are parallel; on one line they cross where they overlap.
         /// </summary>
         public bool Intersects(Ray2D r2D)
         {
@@ -70,7 +70,10 @@ namespace PjtJeu.Classe
                 {
                     if (det1 == 0.0f && det2 == 0.0f)
                     {
-                        return true;
+                        // On one line: they cross only where their spans along it overlap.
+                        Vector2 d = pq != Vector2.Zero ? pq : rs;
+                        float a = Vector2.Dot(pq, d), b = Vector2.Dot(r - p, d), c = Vector2.Dot(s - p, d);
+                        return Math.Max(Math.Min(0, a), Math.Min(b, c)) <= Math.Min(Math.Max(0, a), Math.Max(b, c));
                     }
                     else
                     {

@@ -301,8 +301,9 @@ namespace PjtJeu.Classe
 
                     // Intensity ping-pongs between about 0.0008 and 3. Because it is
                     // multiplicative and stepped once per drawn frame, the speed depends on frame
-                    // rate. Rising from 1 to 3 takes about 23 frames (1.05^23 ≈ 3.07). Falling
-                    // from 3 to 0.0008 takes about 160 frames (0.95^160 ≈ 0.0003).
+                    // rate. Rising from 1 to 3 takes about 23 frames (1.05^23 ≈ 3.07). Rising and
+                    // falling between 0.0008 and 3 take the same 169 frames, so the mouse light
+                    // comes back to the same intensity each cycle.
                     if (logoLight.Intensity < 0.0008)
                     {
                         increasing = true;
@@ -320,8 +321,8 @@ namespace PjtJeu.Classe
                     }
                     else
                     {
-                        logoLight.Intensity *= 0.95f;
-                        mouseLight.Intensity *= 0.99f;
+                        logoLight.Intensity /= 1.05f;
+                        mouseLight.Intensity /= 1.01f;
                     }
                 }
             }

@@ -25,6 +25,17 @@ namespace PjtJeu.Tests
             Assert.False(new RotatedRectangle(new Rectangle(0, 48, 100, 4), 0).Intersects(new RotatedRectangle(new Rectangle(80, 80, 10, 10), 0)));
         }
 
+        [Fact]
+        public void DeuxRayonsSurUneMemeLigneSeCroisentSeulementSIlsSeChevauchent()
+        {
+            var rayon = new Ray2D(new Vector2(0, 0), new Vector2(10, 0));
+            Assert.True(rayon.Intersects(new Ray2D(new Vector2(5, 0), new Vector2(15, 0))));
+            Assert.False(rayon.Intersects(new Ray2D(new Vector2(20, 0), new Vector2(30, 0))));
+            Assert.True(rayon.Intersects(new Ray2D(new Vector2(4, 0), new Vector2(4, 0))));
+            Assert.False(rayon.Intersects(new Ray2D(new Vector2(40, 0), new Vector2(40, 0))));
+            Assert.True(rayon.Intersects(new Ray2D(new Vector2(5, -5), new Vector2(5, 5))));
+        }
+
         private class Boite : Movable
         {
             public Boite(Vector2 position) : base(null, null, null, 1, 10, 10, 0, Vector2.One)

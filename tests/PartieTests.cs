@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Microsoft.Xna.Framework;
@@ -53,6 +54,23 @@ namespace PjtJeu.Tests
             jeu.Attendre(() => level.currentState == Level.LevelState.IsPlaying && level.actualWaveNumber == 2);
             Assert.Equal(equipe + 1, choix[0].nbFoisEquipe);
             jeu.RetourAuMenu();
+        }
+
+        [Fact]
+        public void QuandPeuDePassifsRestentIlsSontTousProposes()
+        {
+            jeu.Sur(() =>
+            {
+                var arene = new Arene(jeu);
+                var choix = Jeu.Champ<List<SkillModificateur>>(arene.Level, "lstModificateur");
+                foreach (SkillModificateur passif in arene.Joueur.modificateurs.Skip(1))
+                    passif.cumulable = 0;
+                choix.Clear();
+                Jeu.Fixer(arene.Level, "skillNumber", 2);
+                arene.Avancer(1);
+                Assert.Equal(2, choix.Count);
+                Assert.Same(arene.Joueur.modificateurs[0], choix[0]);
+            });
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Microsoft.Xna.Framework.Media;
 using PjtJeu.Classe;
 using PjtJeu.Classe.Vagues;
@@ -25,6 +27,45 @@ namespace PjtJeu.Tests
                 {
                     vague.generateEnnemies(arene.Content, arene.Level, 200);
                     Assert.NotEmpty(vague.lstEnnemy);
+                }
+            });
+        }
+
+        [Fact]
+        public void ApresLaVague60LesMursEtLesPiquesRestentPlafonnes()
+        {
+            jeu.Sur(() =>
+            {
+                var arene = new Arene(jeu);
+                // 20 at the start and 15 more a wave: wave 62.
+                Jeu.Fixer(arene.Level, "actualWavePower", 950);
+                var mur = new VagueMur();
+                mur.generateEnnemies(arene.Content, arene.Level, 200);
+                Assert.Equal(35, mur.lstEnnemy.OfType<Mur>().Count());
+                new VaguePique().generateEnnemies(arene.Content, arene.Level, 200);
+                Assert.Equal(35, arene.Level.lstGameObject.OfType<Pique>().Count());
+            });
+        }
+
+        [Fact]
+        public void DansUnEssaimChaqueEnnemiApparaitOuIlEst()
+        {
+            jeu.Sur(() =>
+            {
+                var arene = new Arene(jeu);
+                Random hasard = Helper.Random;
+                Helper.Random = new Random(3);
+                try
+                {
+                    var essaim = new VagueEssaim();
+                    essaim.generateEnnemies(arene.Content, arene.Level, 4000);
+                    Assert.Contains(essaim.lstEnnemy, e => e.subEnnemies.Count > 0);
+                    foreach (Ennemy ennemi in essaim.lstEnnemy)
+                        Assert.Equal(ennemi.Position, ennemi.apparitionSprite.Position);
+                }
+                finally
+                {
+                    Helper.Random = hasard;
                 }
             });
         }

@@ -220,11 +220,11 @@ namespace PjtJeu
             // Palette 6 draws a white cursor. Every other palette tints it with the player colour.
             if (Helper.palette == 6)
             {
-                spriteBatch.Draw(cursorTex, cursorPos, null, Color.White, 0f, new Vector2(cursorTex.Height / 2, cursorTex.Width / 2), Vector2.One, SpriteEffects.None, 0f);
+                spriteBatch.Draw(cursorTex, cursorPos, null, Color.White, 0f, new Vector2(cursorTex.Width / 2, cursorTex.Height / 2), Vector2.One, SpriteEffects.None, 0f);
             }
             else
             {
-                spriteBatch.Draw(cursorTex, cursorPos, null, Helper.GetPlayerColor(), 0f, new Vector2(cursorTex.Height / 2, cursorTex.Width / 2), Vector2.One, SpriteEffects.None, 0f);
+                spriteBatch.Draw(cursorTex, cursorPos, null, Helper.GetPlayerColor(), 0f, new Vector2(cursorTex.Width / 2, cursorTex.Height / 2), Vector2.One, SpriteEffects.None, 0f);
             }
             spriteBatch.End();
 

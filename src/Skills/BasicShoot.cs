@@ -623,9 +623,9 @@ namespace PjtJeu.Classe.Skills
                 {
                     if (modificateurs.First(x => x.nameCode == "Circulaire").nbFoisEquipe != 0)
                     {
-                        // Bullets are spread evenly around a full circle. The step uses integer
-                        // division, so 7 bullets give 51° each and leave a small gap.
-                        float stepForBullet = 360 / nbBalles;
+                        // Bullets are spread evenly around a full circle: 7 bullets give about
+                        // 51.4° each.
+                        float stepForBullet = 360f / nbBalles;
                         obj.Angle = obj.Angle + (float)Helper.DegreeToRadian(stepForBullet) * i;
                     }
                     else

@@ -32,7 +32,7 @@ namespace PjtJeu.Classe.Vagues
                 // first.
                 formation.Clear();
                 // Picks a shape. Offsets are in grid cells relative to the group anchor.
-                int ran = Helper.Random.Next(0, 9);
+                int ran = Helper.Random.Next(0, 10);
                 switch (ran)
                 {
                     case 0:
@@ -145,11 +145,10 @@ namespace PjtJeu.Classe.Vagues
                         if (ennemyFinal.subEnnemies != null)
                             foreach (Ennemy en in ennemyFinal.subEnnemies)
                             {
-                                // Sub-enemies are offset from the member's position, while their
-                                // sprites are offset from the group anchor x, y.
+                                // Sub-enemies and their sprites are offset from the member's position.
                                 en.Position = new Vector2(ennemyFinal.Position.X + en.xOffset, ennemyFinal.Position.Y + en.yOffset);
                                 this.lstEnnemy.Add(en);
-                                en.apparitionSprite.Position = new Vector2(x + en.xOffset, y + en.yOffset);
+                                en.apparitionSprite.Position = new Vector2(en.Position.X, en.Position.Y);
                                 en.apparitionSprite.spawnDelay = en.spawnDelay - 2000;
                                 this.lstApparition.Add(en.apparitionSprite);
                             }

@@ -83,12 +83,13 @@ namespace PjtJeu.Classe.Vagues
                 if (!powerLeft)
                 {
                     // Same count rule as the spike traps, e.g. wave 10 gives up to 20 walls. The
-                    // loop bound is drawn again on every pass.
+                    // count is drawn once; from wave 60 on both bounds are 35.
                     int nb_mur = 15 + level.actualWaveNumber / 2;
                     if (nb_mur > 35)
                         nb_mur = 35;
 
-                    for (int i = 0; i < Helper.Random.Next(5 + level.actualWaveNumber / 2, nb_mur); i++)
+                    int nombre = Helper.Random.Next(Math.Min(5 + level.actualWaveNumber / 2, nb_mur), nb_mur);
+                    for (int i = 0; i < nombre; i++)
                     {
                         xPos = Helper.Random.Next(Helper.GetWindowWidth() - newEnnemy.frameWidth * 2) +
                         newEnnemy.frameWidth;

@@ -87,10 +87,10 @@ namespace PjtJeu.Classe.Vagues
                     if (nb_piege > 35)
                         nb_piege = 35;
 
-                    // The bound is drawn again on every pass, so the count is not a single uniform
-                    // draw. If the lower bound exceeds nb_piege, Next throws; that happens from
-                    // about wave 40 on, with 5 + 20 = 25 against the cap of 35 plus growth.
-                    for (int i = 0; i < Helper.Random.Next(5 + level.actualWaveNumber / 2, nb_piege); i++)
+                    // The count is drawn once. The lower bound is held at nb_piege, so from wave
+                    // 60 on both bounds are 35.
+                    int nombre = Helper.Random.Next(Math.Min(5 + level.actualWaveNumber / 2, nb_piege), nb_piege);
+                    for (int i = 0; i < nombre; i++)
                     {
                         xPos = Helper.Random.Next(Helper.GetWindowWidth() - newEnnemy.frameWidth * 2) +
                         newEnnemy.frameWidth;

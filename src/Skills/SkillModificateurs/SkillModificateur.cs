@@ -111,11 +111,7 @@ namespace PjtJeu.Classe.Skills.SkillModificateurs
                     width = ((int)fontT.MeasureString(text).X);
                 }
             }
-            // Flips the box left or up when it would cross the window edge, so it stays on screen.
-            if(point.X + width + 20 > Helper.GetWindowWidth())
-            {
-                rect_description.X -= width + 20;
-            }
+            // Flips the box up when it would cross the window edge, so it stays on screen.
             // Height without the count line, which is used for the flip test.
             int lastheight = (int)fontT.MeasureString("test").Y * (strings.Count) + (int)font.MeasureString("test").Y;
             if (point.Y + lastheight + 20 > Helper.GetWindowHeight())
@@ -123,8 +119,7 @@ namespace PjtJeu.Classe.Skills.SkillModificateurs
                 rect_description.Y -= lastheight + 20;
             }
 
-            // The count line is measured after the flip test, so a wider count line or name does
-            // not move the box.
+            // The count line and the name widen the box too.
             string lastLine = nbFoisEquipe.ToString() + Helper.getText("Level_CumulModificateur") + cumulable.ToString();
             if(((int)fontT.MeasureString(lastLine).X) > width)
             {
@@ -133,6 +128,11 @@ namespace PjtJeu.Classe.Skills.SkillModificateurs
             if (((int)font.MeasureString(Helper.getText(nom)).X) > width)
             {
                 width = ((int)font.MeasureString(Helper.getText(nom)).X);
+            }
+            // Flips the box left when it would cross the window edge.
+            if(point.X + width + 20 > Helper.GetWindowWidth())
+            {
+                rect_description.X -= width + 20;
             }
             // A limit of 1000 or more counts as unlimited, so the count row is left out.
             if (cumulable < 1000)
