@@ -47,7 +47,7 @@ namespace PjtJeu.Classe
         public override ComportementMovable Clone()
         {
             // The clone draws its own new random point.
-            return new AvancerVersPointAleatoire(periodeOff, periodeOn, activated, once, setAngle, distanceToPoint, force);
+            return new AvancerVersPointAleatoire(periodeOff, periodeOn, activated, once, setAngle, distanceToPoint, force, maxRot);
         }
 
         public override Movable Agir(Movable self, GameTime gameTime)

@@ -29,8 +29,8 @@ namespace PjtJeu.Classe
         public bool isLightAdded;
         public Light light;
         /// <summary>
-        /// Starting health is _sante times the difficulty cast to int, so a difficulty of 1.5 gives
-        /// the same health as 1.
+        /// Starting health is _sante times the difficulty, cast to int, so a difficulty of 2.1 gives
+        /// 5% more health than 2.
         /// </summary>
         public Ennemy(
             Level level,
@@ -53,7 +53,7 @@ namespace PjtJeu.Classe
                   totalAnimationFrames,
                   frameWidth,
                   frameHeight,
-                  _sante * (int)level.difficultyModificator,
+                  (int)(_sante * level.difficultyModificator),
                   _vitesseDeplacement,
                   _scale)
         {
@@ -208,7 +208,7 @@ namespace PjtJeu.Classe
             // of 4 gives 1.2, so 100 damage becomes 120.
             var totalRechercheModificator = level.player.modificateurs.Where(x => x.nameCode == "Recherche").Sum(y => y.modificationValue) * 0.05f;
             // Casting to int drops the fraction, and a null degat stays null.
-            degat = (int)(degat * (defFactor + totalRechercheModificator));
+            degat = (int?)(degat * (defFactor + totalRechercheModificator));
             base.SubitDegat(degat);
             // Only counts as active when a "DouleurCollective" entry has been equipped at least
             // once; its percentage is read from the first entry with that name.

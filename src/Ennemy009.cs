@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using PjtJeu.Classe.Comportement;
@@ -93,22 +94,21 @@ namespace PjtJeu.Classe
         {
             if(Color.A < Helper.GetEnnemyColor().A)
             {
-                // Increments stop once a channel reaches the target, but the last step can pass
-                // it. If the addition exceeds 255, the byte wraps in C#'s default unchecked
-                // context.
-                Color.A += (byte)(Helper.GetEnnemyColor().A / 10);
+                // Increments stop at the target: the last step is cut short so it neither passes
+                // the target nor wraps the byte.
+                Color.A = (byte)Math.Min(Color.A + Helper.GetEnnemyColor().A / 10, Helper.GetEnnemyColor().A);
             }
             if(Color.R < Helper.GetEnnemyColor().R)
             {
-                Color.R += (byte)(Helper.GetEnnemyColor().R / 10);
+                Color.R = (byte)Math.Min(Color.R + Helper.GetEnnemyColor().R / 10, Helper.GetEnnemyColor().R);
             }
             if(Color.G < Helper.GetEnnemyColor().G)
             {
-                Color.G += (byte)(Helper.GetEnnemyColor().G / 10);
+                Color.G = (byte)Math.Min(Color.G + Helper.GetEnnemyColor().G / 10, Helper.GetEnnemyColor().G);
             }
             if(Color.B < Helper.GetEnnemyColor().B)
             {
-                Color.B += (byte)(Helper.GetEnnemyColor().B / 10);
+                Color.B = (byte)Math.Min(Color.B + Helper.GetEnnemyColor().B / 10, Helper.GetEnnemyColor().B);
             }
         }
 

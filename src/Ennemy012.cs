@@ -40,9 +40,9 @@ namespace PjtJeu.Classe
             for (int i = 0; i < 15; i++)
             {
                 subEnnemies.Add(new Ennemy012_Shield(level, content, 500, vitesseDeplacement + i * 5, new Vector2(1, 1), player, this, 20*i + 30, 0, 1f, spawnDelay,i*20+30));
-                subEnnemies.Add(new Ennemy012_Shield(level, content, 500, vitesseDeplacement + i * 5, new Vector2(1, 1), player, this, -20 * i + 30, 0, 1f, spawnDelay, i * 20 + 30));
+                subEnnemies.Add(new Ennemy012_Shield(level, content, 500, vitesseDeplacement + i * 5, new Vector2(1, 1), player, this, -(20 * i + 30), 0, 1f, spawnDelay, i * 20 + 30));
                 subEnnemies.Add(new Ennemy012_Shield(level, content, 500, vitesseDeplacement + i * 5, new Vector2(1, 1), player, this, 0, 20*i+30, 1f, spawnDelay, i * 20 + 30));
-                subEnnemies.Add(new Ennemy012_Shield(level, content, 500, vitesseDeplacement + i * 5, new Vector2(1, 1), player, this, 0, -20 * i + 30, 1f, spawnDelay, i * 20 + 30));
+                subEnnemies.Add(new Ennemy012_Shield(level, content, 500, vitesseDeplacement + i * 5, new Vector2(1, 1), player, this, 0, -(20 * i + 30), 1f, spawnDelay, i * 20 + 30));
             }
 
             powerCost = 3000;

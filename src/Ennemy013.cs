@@ -140,8 +140,8 @@ namespace PjtJeu.Classe
         /// <returns> l'ennemi cloné </returns>
         public override Ennemy Clone()
         {
-            // Sub-enemies and behaviours are cloned from this instance. The clone's behaviours
-            // still reference the original partner.
+            // Sub-enemies and behaviours are cloned from this instance, then pointed at the
+            // cloned pair instead of the original one.
             Ennemy cloned = new Ennemy013(level, content, Scale, level.player, defFactor, spawnDelay);
 
             cloned.subEnnemies.Clear();
@@ -159,6 +159,10 @@ namespace PjtJeu.Classe
             {
                 cloned.lstComportementMovable.Add(lstComportementMovable[i].Clone());
             }
+            foreach (ComportementMovable comportement in cloned.lstComportementMovable)
+                if (comportement.target == subEnnemies[0]) comportement.target = cloned.subEnnemies[0];
+            foreach (ComportementMovable comportement in cloned.subEnnemies[0].lstComportementMovable)
+                if (comportement.target == this) comportement.target = cloned;
             return cloned;
         }
     }

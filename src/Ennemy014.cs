@@ -118,7 +118,8 @@ namespace PjtJeu.Classe {
 
         /// <summary>
         /// The new enemy's own child list and behaviours are thrown away, and clones of this one's
-        /// are put in their place, so the copy matches this instance's current state.
+        /// are put in their place, so the copy matches this instance's current state. Each cloned
+        /// segment then follows the copy of the one its original follows.
         /// </summary>
         public override Ennemy Clone() {
             Ennemy ennemy = new Ennemy014(level, content, this.Scale, level.player, this.defFactor, this.spawnDelay);
@@ -133,6 +134,14 @@ namespace PjtJeu.Classe {
             }
             for(int i = 0;i < lstComportementMovable.Count;i++) {
                 ennemy.lstComportementMovable.Add(lstComportementMovable[i].Clone());
+            }
+            for(int i = 0;i < subEnnemies.Count;i++) {
+                Ennemy014 original = (Ennemy014)subEnnemies[i], copie = (Ennemy014)ennemy.subEnnemies[i];
+                if(original.parent == null)
+                    continue;
+                copie.parent = original.parent == this ? (Ennemy014)ennemy : (Ennemy014)ennemy.subEnnemies[subEnnemies.IndexOf(original.parent)];
+                foreach(ComportementMovable comportement in copie.lstComportementMovable)
+                    if(comportement.target == original.parent) comportement.target = copie.parent;
             }
             return ennemy;
         }

@@ -203,8 +203,8 @@ namespace PjtJeu.Classe
                     // The window diagonal is the largest possible distance. The third argument is
                     // 2 next to this enemy, 1 at half a diagonal and 0 at a full diagonal.
                     double dist = Math.Sqrt(Helper.GetWindowHeight() * Helper.GetWindowHeight() + Helper.GetWindowWidth() * Helper.GetWindowWidth());
-                    // A new Regarder is added to every object on each Update, so these lists grow
-                    // by one entry per object every frame.
+                    // A new Regarder is added to every object on each Update. With 1 ms periods and
+                    // once set, it turns the object one time and is dropped on the next update.
                     pair.lstComportementMovable.Add(new Regarder(this, 0, (dist - Vector2.Distance(this.Position, pair.Position)) / (dist / 2), 1, 1, true, true));
                 }
             }

@@ -55,7 +55,7 @@ namespace PjtJeu.Classe
 
         public override ComportementMovable Clone()
         {
-            return new MourirQuandProcheDe((Character)target, e, periodeOff, periodeOn, activated, once);
+            return new MourirQuandProcheDe((Character)target, e, degatExplosion, distanceDeContact, periodeOff, periodeOn, activated, once);
         }
 
         public override Movable Agir(Movable self, GameTime gameTime)

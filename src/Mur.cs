@@ -50,7 +50,7 @@ namespace PjtJeu.Classe
         {
             Color couleur = this.Color;
             // A null damage value stays null through the cast.
-            degat = (int)(degat * this.defFactor);
+            degat = (int?)(degat * this.defFactor);
             base.SubitDegat(degat);
             this.Color = couleur;
         }

@@ -74,6 +74,7 @@ namespace PjtJeu.Classe
             // negative Y.
             Vector2 vector = new Vector2((float)Math.Cos((double)self.Angle + (float)Helper.DegreeToRadian(degree * -1) - 1.5707963267948966), (float)Math.Sin((double)self.Angle + (float)Helper.DegreeToRadian(degree * -1) - 1.5707963267948966));
             vector.Normalize();
+            Vector2 depart = self.Position;
             // When too close, the mover backs off along the heading. For example, at 60 with
             // distance 100 it moves 40 backward.
             if (Vector2.Distance(self.Position, target.Position) < distance)
@@ -85,13 +86,13 @@ namespace PjtJeu.Classe
                 self.Position += vector * (Math.Max(0, Vector2.Distance(self.Position, target.Position) - distance));
             }
 
-            // Sub-enemies are pushed by vitesseDeplacement along the same vector, not by the gap.
-            // The mover must be an Ennemy here.
+            // Sub-enemies make the same move as the mover, so the formation holds. The mover must
+            // be an Ennemy here.
             if (affectSubEnnemies)
             {
                 foreach (Ennemy e in ((Ennemy)self).subEnnemies)
                 {
-                    e.Position += vector * self.vitesseDeplacement;
+                    e.Position += self.Position - depart;
                 }
             }
 

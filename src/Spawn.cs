@@ -24,9 +24,8 @@ namespace PjtJeu.Classe
         }
         public override ComportementMovable Clone()
         {
-            // The reload manager is shared with the clone, unlike ShootTarget, so copies share one
-            // cooldown.
-            return new Spawn(target, ennemy, gestionRechargement, periodeOff, periodeOn, activated, once);
+            // Each copy gets its own reload manager, as ShootTarget does.
+            return new Spawn(target, ennemy, gestionRechargement.Clone(), periodeOff, periodeOn, activated, once);
         }
         public override Movable Agir(Movable self, GameTime gameTime)
         {

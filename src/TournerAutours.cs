@@ -27,8 +27,8 @@ namespace PjtJeu.Classe
         }
         public override ComportementMovable Clone()
         {
-            // The clone always gets speed 1, and any current reversal is lost.
-            return new TournerAutours(target, periodeOff, periodeOn, activated, once, 1);
+            // The clone keeps the speed, with its current direction.
+            return new TournerAutours(target, periodeOff, periodeOn, activated, once, speed);
         }
 
         public override Movable Agir(Movable self, GameTime gameTime)

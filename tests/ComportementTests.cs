@@ -89,6 +89,22 @@ namespace PjtJeu.Tests
         }
 
         [Fact]
+        public void ResterATelleDistanceStrictEmmeneLesSousEnnemisDuMemePas()
+        {
+            jeu.Sur(() =>
+            {
+                var arene = new Arene(jeu);
+                arene.Joueur.Position = new Vector2(300, 200);
+                Ennemy meneur = new DefaultEnnemy(arene.Level, arene.Content, Vector2.One, arene.Joueur, 1, 0) { Position = new Vector2(300, 260) };
+                Ennemy suiveur = new DefaultEnnemy(arene.Level, arene.Content, Vector2.One, arene.Joueur, 1, 0) { Position = new Vector2(300, 300) };
+                meneur.subEnnemies.Add(suiveur);
+                new ResterATelleDistanceStrict(arene.Joueur, 100, true).Agir(meneur, arene.Temps);
+                Assert.Equal(100, Vector2.Distance(meneur.Position, arene.Joueur.Position), 2);
+                Assert.Equal(40, Vector2.Distance(meneur.Position, suiveur.Position), 2);
+            });
+        }
+
+        [Fact]
         public void SupprimerMovableApresPeriodeRetireSonPorteurALaFin()
         {
             jeu.Sur(() =>

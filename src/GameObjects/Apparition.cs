@@ -28,7 +28,9 @@ namespace PjtJeu.Classe.GameObjects
 
         public override GameObject Clone()
         {
-            Balle temp = new Balle(level, content, Texture, totalFrames, frameWidth, frameHeight, vitesseDeplacement, Scale, Position, pushPower);
+            Apparition temp = new Apparition(level, content, Texture, totalFrames, frameWidth, frameHeight, Scale);
+            temp.Position = Position;
+            temp.spawnDelay = spawnDelay;
             temp.lstComportementMovable = new List<ComportementMovable>(lstComportementMovable);
             temp.degat = degat.Clone();
 

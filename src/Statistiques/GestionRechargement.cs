@@ -66,8 +66,8 @@ namespace PjtJeu.Classe.Statistiques
 
         public GestionRechargement Clone()
         {
-            // The current round count becomes both the capacity and the load of the copy.
-            return new GestionRechargement(this.tpsRechargement, this.tempsEntreTir, this.currentNumberAmmunition);
+            // The copy has the same capacity, with a full magazine.
+            return new GestionRechargement(this.tpsRechargement, this.tempsEntreTir, this.quantiteBalleChargeur);
         }
     }
 }
