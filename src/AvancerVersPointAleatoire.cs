@@ -52,9 +52,9 @@ namespace PjtJeu.Classe
 
         public override Movable Agir(Movable self, GameTime gameTime)
         {
-            var quantityOfMove = Vector2.Distance(self.Position, point);
+            var distanceAuPoint = Vector2.Distance(self.Position, point);
 
-            if (quantityOfMove < distanceToPoint)
+            if (distanceAuPoint < distanceToPoint)
             {
                 nextXtoReach = Helper.Random.Next(50, Helper.GetWindowWidth() - 50);
                 nextYtoReach = Helper.Random.Next(50, Helper.GetWindowHeight() - 50);
@@ -75,7 +75,7 @@ namespace PjtJeu.Classe
                 self.Angle = Helper.Vector2ToRadian(point - self.Position);
 
                 // Subtracting π/2 means Angle 0 moves toward negative Y.
-                Vector2 vector = new Vector2((float)Math.Cos((double)self.Angle - 1.5707963267948966), (float)Math.Sin((double)self.Angle - 1.5707963267948966));
+                Vector2 vector = new Vector2((float)Math.Cos(self.Angle - Math.PI / 2), (float)Math.Sin(self.Angle - Math.PI / 2));
                 vector.Normalize();
                 if (force != 0)
                 {
@@ -96,7 +96,7 @@ namespace PjtJeu.Classe
             {
                 // With setAngle, the step follows the current heading. That heading jumps to face
                 // a new point only when one is drawn.
-                Vector2 vector = new Vector2((float)Math.Cos((double)self.Angle - 1.5707963267948966), (float)Math.Sin((double)self.Angle - 1.5707963267948966));
+                Vector2 vector = new Vector2((float)Math.Cos(self.Angle - Math.PI / 2), (float)Math.Sin(self.Angle - Math.PI / 2));
                 vector.Normalize();
                 if (force != 0)
                 {

@@ -10,52 +10,52 @@ namespace PjtJeu.Classe
     public class MourirQuandProcheDe : ComportementMovable
     {
 
-        private ParticleEngine e;
+        private ParticleEngine particleEngine;
         private int degatExplosion = 100;
         /// <summary>
         /// A value of -1 means unset. The first Agir replaces it with the mover's frameWidth.
         /// </summary>
         private int distanceDeContact = -1;
 
-        public MourirQuandProcheDe(Character _target, ParticleEngine e) : base(_target)
+        public MourirQuandProcheDe(Character _target, ParticleEngine particleEngine) : base(_target)
         {
-            this.e = e;
+            this.particleEngine = particleEngine;
         }
 
-        public MourirQuandProcheDe(Character _target, ParticleEngine e, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(_target, _periodeOff, _periodeOn, startOn, _Once)
+        public MourirQuandProcheDe(Character _target, ParticleEngine particleEngine, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(_target, _periodeOff, _periodeOn, startOn, _Once)
         {
-            this.e = e;
+            this.particleEngine = particleEngine;
         }
 
-        public MourirQuandProcheDe(Character _target, ParticleEngine e, int _degatExplosion) : base(_target)
+        public MourirQuandProcheDe(Character _target, ParticleEngine particleEngine, int _degatExplosion) : base(_target)
         {
-            this.e = e;
+            this.particleEngine = particleEngine;
             this.degatExplosion = _degatExplosion;
         }
 
-        public MourirQuandProcheDe(Character _target, ParticleEngine e, int _degatExplosion, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(_target, _periodeOff, _periodeOn, startOn, _Once)
+        public MourirQuandProcheDe(Character _target, ParticleEngine particleEngine, int _degatExplosion, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(_target, _periodeOff, _periodeOn, startOn, _Once)
         {
-            this.e = e;
+            this.particleEngine = particleEngine;
             this.degatExplosion = _degatExplosion;
         }
 
-        public MourirQuandProcheDe(Character _target, ParticleEngine e, int _degatExplosion, int _distanceDeContact) : base(_target)
+        public MourirQuandProcheDe(Character _target, ParticleEngine particleEngine, int _degatExplosion, int _distanceDeContact) : base(_target)
         {
-            this.e = e;
+            this.particleEngine = particleEngine;
             this.degatExplosion = _degatExplosion;
             this.distanceDeContact = _distanceDeContact;
         }
 
-        public MourirQuandProcheDe(Character _target, ParticleEngine e, int _degatExplosion, int _distanceDeContact, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(_target, _periodeOff, _periodeOn, startOn, _Once)
+        public MourirQuandProcheDe(Character _target, ParticleEngine particleEngine, int _degatExplosion, int _distanceDeContact, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(_target, _periodeOff, _periodeOn, startOn, _Once)
         {
-            this.e = e;
+            this.particleEngine = particleEngine;
             this.degatExplosion = _degatExplosion;
             this.distanceDeContact = _distanceDeContact;
         }
 
         public override ComportementMovable Clone()
         {
-            return new MourirQuandProcheDe((Character)target, e, degatExplosion, distanceDeContact, periodeOff, periodeOn, activated, once);
+            return new MourirQuandProcheDe((Character)target, particleEngine, degatExplosion, distanceDeContact, periodeOff, periodeOn, activated, once);
         }
 
         public override Movable Agir(Movable self, GameTime gameTime)
@@ -71,7 +71,7 @@ namespace PjtJeu.Classe
             {
                 ((Character)target).SubitDegat(degatExplosion);
                 // The particle argument is the frame area. For example, a 16×16 frame passes 256.
-                e.GenerateExplosionsParticle(self.Position, self.frameHeight * self.frameWidth, self.Color, true);
+                particleEngine.GenerateExplosionsParticle(self.Position, self.frameHeight * self.frameWidth, self.Color, true);
                 self.toBeDeleted = true;
                 this.toBeDeleted = true;
                 Helper.PlaySoundEffect(Helper.GetEnnemyExplosionSound(), true);

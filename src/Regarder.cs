@@ -79,22 +79,22 @@ namespace PjtJeu.Classe
             if (maxRot != 0)
             {
                 // Difference between wanted and current heading, in degrees, before wrapping.
-                double degRadAngle = MathHelper.ToDegrees(radian) - MathHelper.ToDegrees(self.Angle);
+                double rotationValue = MathHelper.ToDegrees(radian) - MathHelper.ToDegrees(self.Angle);
                 // Wraps into [-180, 180] so the turn takes the short way, e.g. 350 becomes -10 and
                 // turns left 10 degrees rather than right 350.
-                while (degRadAngle < -180)
+                while (rotationValue < -180)
                 {
-                    degRadAngle += 360;
+                    rotationValue += 360;
                 }
-                while (degRadAngle > 180)
+                while (rotationValue > 180)
                 {
-                    degRadAngle -= 360;
+                    rotationValue -= 360;
                 }
                 // Clamps the step: with maxRot 5 and a gap of 40 the heading moves 5 degrees this
                 // update, and snaps only once the gap is within 5.
-                if (degRadAngle > maxRot)
+                if (rotationValue > maxRot)
                     self.Angle += (float)Helper.DegreeToRadian(maxRot);
-                else if (degRadAngle * -1 > maxRot)
+                else if (rotationValue * -1 > maxRot)
                     self.Angle -= (float)Helper.DegreeToRadian(maxRot);
                 else
                     self.Angle = radian;

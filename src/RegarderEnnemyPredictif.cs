@@ -30,24 +30,20 @@ namespace PjtJeu.Classe
 
         public override Movable Agir(Movable self, GameTime gameTime)
         {
-            // Despite the name, this holds a distance. It is the gap still left after n frames of
-            // bullet travel.
-            float timeToDisplay = Vector2.Distance(self.Position, target.Position);
+            float distanceRestante = Vector2.Distance(self.Position, target.Position);
 
             int nbBoucle = 0;
-            bool break1 = false;
             Ennemy ennemyConcerned = (Ennemy)target;
 
             // The loop ends when the gap falls below zero, or after 600 frames. For example, a
             // still target 100 away with speed 10 ends with nbBoucle = 10. If the speed is 0 or
             // less, the loop runs to the cap, and the inner loop makes the cost grow with the
             // square of the count.
-            while (!break1 && nbBoucle < 600)
+            while (nbBoucle < 600)
             {
-                timeToDisplay -= vitesseBalle;
-                if (timeToDisplay < 0)
+                distanceRestante -= vitesseBalle;
+                if (distanceRestante < 0)
                 {
-                    break1 = true;
                     break;
                 }
 
@@ -57,7 +53,7 @@ namespace PjtJeu.Classe
                     posPredict += ennemyConcerned.ray.endPos - ennemyConcerned.ray.startPos;
                 }
                 nbBoucle++;
-                timeToDisplay = Vector2.Distance(self.Position, posPredict) - (vitesseBalle * nbBoucle);
+                distanceRestante = Vector2.Distance(self.Position, posPredict) - (vitesseBalle * nbBoucle);
             }
 
             // The prediction is rebuilt with the final frame count, because posPredict only exists

@@ -21,15 +21,11 @@ namespace PjtJeu.Classe
             this.degree = _degree;
             this.level = level;
         }
-        /// <summary>
-        /// Sets level twice; the second assignment has no effect.
-        /// </summary>
         public RegarderEnnemyProche(Level level, int _degree, double _maxRot) : base(null)
         {
             this.level = level;
             this.degree = _degree;
             this.maxRot = _maxRot;
-            this.level = level;
         }
         public RegarderEnnemyProche(Level level, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(null, _periodeOff, _periodeOn, startOn, _Once)
         {

@@ -30,23 +30,19 @@ namespace PjtJeu.Classe
 
         public override Movable Agir(Movable self, GameTime gameTime)
         {
-            // Despite the name, this holds a distance. After n frames it equals the distance to
-            // the predicted position minus n × vitesseBalle.
-            float timeToDisplay = Vector2.Distance(self.Position, target.Position);
+            float distanceRestante = Vector2.Distance(self.Position, target.Position);
 
             int nbBoucle = 0;
-            bool break1 = false;
             Player playerConcerned = (Player)target;
 
             // The loop stops when the gap falls below zero, or at 600 frames. For example, a still
             // player 100 away with speed 10 gives nbBoucle = 10. If the speed is 0 or less, the
             // loop always hits the cap, with a quadratic inner cost.
-            while (!break1 && nbBoucle < 600)
+            while (nbBoucle < 600)
             {
-                timeToDisplay -= vitesseBalle;
-                if (timeToDisplay < 0)
+                distanceRestante -= vitesseBalle;
+                if (distanceRestante < 0)
                 {
-                    break1 = true;
                     break;
                 }
 
@@ -61,7 +57,7 @@ namespace PjtJeu.Classe
                     posPredict.Y -= playerConcerned.vitesseActuelHaut;
                 }
                 nbBoucle++;
-                timeToDisplay = Vector2.Distance(self.Position, posPredict) - (vitesseBalle * nbBoucle);
+                distanceRestante = Vector2.Distance(self.Position, posPredict) - (vitesseBalle * nbBoucle);
             }
 
             // The final aim point uses the frame count the loop settled on.

@@ -72,7 +72,7 @@ namespace PjtJeu.Classe
 
             // The heading is offset by −degree degrees. The −π/2 term makes angle 0 point toward
             // negative Y.
-            Vector2 vector = new Vector2((float)Math.Cos((double)self.Angle + (float)Helper.DegreeToRadian(degree * -1) - 1.5707963267948966), (float)Math.Sin((double)self.Angle + (float)Helper.DegreeToRadian(degree * -1) - 1.5707963267948966));
+            Vector2 vector = new Vector2((float)Math.Cos((double)self.Angle + (float)Helper.DegreeToRadian(degree * -1) - Math.PI / 2), (float)Math.Sin((double)self.Angle + (float)Helper.DegreeToRadian(degree * -1) - Math.PI / 2));
             vector.Normalize();
             Vector2 depart = self.Position;
             // When too close, the mover backs off along the heading. For example, at 60 with

@@ -10,7 +10,7 @@ namespace PjtJeu.Classe
     public class Vampirique : ComportementMovable
     {
         int montant;
-        bool touched;
+        bool santePrelevee;
         Level level;
 
         public Vampirique(Character _target, int montant, Level _level) : base(_target)
@@ -21,17 +21,17 @@ namespace PjtJeu.Classe
 
         public override ComportementMovable Clone()
         {
-            // Touched is not copied, so a clone drains again on its first tick.
+            // santePrelevee is not copied, so a clone drains again on its first tick.
             return new Vampirique((Character)target, montant, level);
         }
 
         public override Movable Agir(Movable self, GameTime gameTime)
         {
-            // Runs only once per instance; touched is never reset.
-            if (!touched)
+            // Runs only once per instance; santePrelevee is never reset.
+            if (!santePrelevee)
             {
                 ((Character)target).sante.value -= montant;
-                touched = true;
+                santePrelevee = true;
 
                 // Shows the amount lost. The 20 * rand - 10 offset jitters the text within ±10
                 // pixels so overlapping numbers stay readable.

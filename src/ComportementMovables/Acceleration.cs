@@ -9,11 +9,11 @@ namespace PjtJeu.Classe.ComportementMovables
     {
         public float acceleration;
 
-        public Acceleration(float _acceleration) : base((Movable)null)
+        public Acceleration(float _acceleration) : base(null)
         {
             this.acceleration = _acceleration;
         }
-        public Acceleration(int _periodeOff, int _periodeOn, bool startOn, float _acceleration, bool _Once) : base((Movable)null, _periodeOff, _periodeOn, startOn, _Once)
+        public Acceleration(int _periodeOff, int _periodeOn, bool startOn, float _acceleration, bool _Once) : base(null, _periodeOff, _periodeOn, startOn, _Once)
         {
             this.acceleration = _acceleration;
         }

@@ -10,11 +10,11 @@ namespace PjtJeu.Classe.ComportementMovables
     {
         public float angletourne;
 
-        public Avancer() : base((Movable)null)
+        public Avancer() : base(null)
         {
 
         }
-        public Avancer(int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base((Movable)null, _periodeOff, _periodeOn, startOn, _Once)
+        public Avancer(int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(null, _periodeOff, _periodeOn, startOn, _Once)
         {
         }
 

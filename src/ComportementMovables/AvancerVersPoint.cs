@@ -47,8 +47,8 @@ namespace PjtJeu.Classe.ComportementMovables
             self.Angle = Helper.Vector2ToRadian(this.point - self.Position);
             // Subtracting pi/2 turns the sprite angle back into a direction vector; this assumes
             // Vector2ToRadian counts 0 as pointing up.
-            Vector2 v = new Vector2((float)Math.Cos((double)self.Angle - 1.5707963267948966),
-                                        (float)Math.Sin((double)self.Angle - 1.5707963267948966));
+            Vector2 v = new Vector2((float)Math.Cos(self.Angle - Math.PI / 2),
+                                        (float)Math.Sin(self.Angle - Math.PI / 2));
             // Normalize on a zero vector gives NaN components, which can happen if the object sits
             // exactly on the point.
             v.Normalize();

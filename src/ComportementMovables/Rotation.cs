@@ -8,12 +8,12 @@ namespace PjtJeu.Classe.ComportementMovables
     public class Rotation : ComportementMovable
     {
         public float angletourne;
-        public Rotation(float _angletourne) : base((Movable)null)
+        public Rotation(float _angletourne) : base(null)
         {
             this.angletourne = _angletourne;
         }
 
-        public Rotation(float _angletourne, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base((Movable)null, _periodeOff, _periodeOn, startOn, _Once)
+        public Rotation(float _angletourne, int _periodeOff, int _periodeOn, bool startOn, bool _Once) : base(null, _periodeOff, _periodeOn, startOn, _Once)
         {
             this.angletourne = _angletourne;
         }

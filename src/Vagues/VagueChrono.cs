@@ -229,8 +229,8 @@ namespace PjtJeu.Classe.Vagues
             SpriteFont font = Helper.spritefonts["Font/5x5_square_medium"];
             // After expiry this goes negative, and Minutes and Seconds then show negative numbers.
             TimeSpan timeLeft = TimeSpan.FromMilliseconds(this.dureeVague - this.timeElapsed);
-            string framesPerSecond = string.Format("{0:D2}:{1:D2}", timeLeft.Minutes, timeLeft.Seconds);
-            spritebatch.DrawString(font, framesPerSecond, new Vector2(Helper.GetWindowWidth()/2 - font.MeasureString(framesPerSecond).X/2, font.MeasureString(framesPerSecond).Y/2), Helper.GetTextColor());
+            string texteTempsRestant = string.Format("{0:D2}:{1:D2}", timeLeft.Minutes, timeLeft.Seconds);
+            spritebatch.DrawString(font, texteTempsRestant, new Vector2(Helper.GetWindowWidth()/2 - font.MeasureString(texteTempsRestant).X/2, font.MeasureString(texteTempsRestant).Y/2), Helper.GetTextColor());
            
         }
     }

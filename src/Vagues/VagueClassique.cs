@@ -14,17 +14,17 @@ namespace PjtJeu.Classe.Vagues
 
         public override void generateEnnemies(Microsoft.Xna.Framework.Content.ContentManager content, Level level, int wavePower)
         {
-            int wavep = wavePower;
-            bool annuler = true;
-            int total = 0;
-            while (annuler)
+            int currentPower = wavePower;
+            bool powerLeft = true;
+            int indice = 0;
+            while (powerLeft)
             {
                 Ennemy ennemyFinal = null;
                 // Each enemy waits 1200 ms longer than the one before. The first gets 3000 to 3999
                 // ms, the second 4200 to 5199 ms.
-                int delay = 2000 + Helper.Random.Next(0, 1000) + (1200) * total;
+                int delay = 2000 + Helper.Random.Next(0, 1000) + (1200) * indice;
                 delay += 1000;
-                List<Ennemy> lstEnnemies = this.GetEnnemies(wavep, level, content, delay);
+                List<Ennemy> lstEnnemies = this.GetEnnemies(currentPower, level, content, delay);
                 // GetEnnemies must return at least one enemy here.
                 ennemyFinal = lstEnnemies[Helper.Random.Next(0, lstEnnemies.Count)];
                 this.lstEnnemy.Add(ennemyFinal);
@@ -39,7 +39,7 @@ namespace PjtJeu.Classe.Vagues
                 ennemyFinal.apparitionSprite.spawnDelay = delay - 2000;
                 this.lstApparition.Add(ennemyFinal.apparitionSprite);
                 // The cost is divided by 1.3 and truncated, so cost 10 charges 7.
-                wavep -= (int)((ennemyFinal.powerCost / 1.3));
+                currentPower -= (int)((ennemyFinal.powerCost / 1.3));
                 if (ennemyFinal.subEnnemies != null)
                     foreach (Ennemy en in ennemyFinal.subEnnemies)
                     {
@@ -49,11 +49,11 @@ namespace PjtJeu.Classe.Vagues
                         en.apparitionSprite.spawnDelay = en.spawnDelay - 2000;
                         this.lstApparition.Add(en.apparitionSprite);
                     }
-                if (wavep < coutMinimal)
+                if (currentPower < coutMinimal)
                 {
-                    annuler = false;
+                    powerLeft = false;
                 }
-                total++;
+                indice++;
             }
         }
 

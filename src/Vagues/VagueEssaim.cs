@@ -20,12 +20,12 @@ namespace PjtJeu.Classe.Vagues
         {
             // Each group holds four enemies, so the budget is quartered. For example, wavePower
             // 100 gives 25.
-            int wavep = wavePower / 4;
-            bool annuler = true;
-            int total = 0;
+            int currentPower = wavePower / 4;
+            bool powerLeft = true;
+            int indice = 0;
             // Adds groups until the remaining budget drops below coutMinimal. At least one group
             // is always tried.
-            while (annuler)
+            while (powerLeft)
             {
 
                 // formation is reused for every group, so the previous shape must be cleared
@@ -98,7 +98,7 @@ namespace PjtJeu.Classe.Vagues
                 }
                 // The delay rises by 1200 ms every five groups. Groups 0 to 4 get 3000 to 3999 ms,
                 // and groups 5 to 9 get 4200 to 5199 ms.
-                int delay = 2000 + Helper.Random.Next(0, 1000) + (1200) * (total / 5) + 1000;
+                int delay = 2000 + Helper.Random.Next(0, 1000) + (1200) * (indice / 5) + 1000;
                 // Provisional anchor. It is replaced at i == 0 once the first enemy's frame size
                 // is known.
                 int x = Helper.Random.Next(Helper.GetWindowWidth() - Helper.GetWindowWidth() / 20) + Helper.GetWindowWidth() / 20;
@@ -110,7 +110,7 @@ namespace PjtJeu.Classe.Vagues
                 {
                     // The list is fetched again for every member and indexed with the same numero
                     // chosen at i == 0.
-                    List<Ennemy> lstEnnemies = this.GetEnnemies(wavep, level, content, delay);
+                    List<Ennemy> lstEnnemies = this.GetEnnemies(currentPower, level, content, delay);
                     // An empty list ends the group early, so a group can have fewer than four
                     // members.
                     if (lstEnnemies.Count == 0)
@@ -154,15 +154,15 @@ namespace PjtJeu.Classe.Vagues
                             }
                     }
                 }
-                total++;
+                indice++;
                 if (ennemyFinal != null)
                 {
                     // Only the last member placed is charged, once per group.
-                    wavep -= ennemyFinal.powerCost;
+                    currentPower -= ennemyFinal.powerCost;
                 }
-                if (wavep < coutMinimal)
+                if (currentPower < coutMinimal)
                 {
-                    annuler = false;
+                    powerLeft = false;
                 }
             }
         }

@@ -128,18 +128,18 @@ namespace PjtJeu.Classe.Vagues
             this.SetAmbianceJour(level);
             // If only Mur entries are left, the list is cleared so the wave can finish with the
             // walls still standing.
-            bool mur_est_le_prochain = true;
+            bool seulementDesMurs = true;
             if (this.lstEnnemy != null && this.lstEnnemy.Count != 0)
             {
                 foreach (Ennemy ennemy in this.lstEnnemy)
                 {
                     if (ennemy.GetType() != typeof(Mur))
                     {
-                        mur_est_le_prochain = false;
+                        seulementDesMurs = false;
                         break;
                     }
                 }
-                if (mur_est_le_prochain)
+                if (seulementDesMurs)
                     this.lstEnnemy.Clear();
             }
            
