@@ -125,11 +125,11 @@ namespace PjtJeu.Classe
                     case "Ennemy106_Spawn":
                         // Random.Next upper bounds are exclusive, so 255 is the highest reachable
                         // channel value here.
-                        level.particleEngine.GenerateExplosionsParticle(Position, (int)(frameHeight * frameHeight), new Color(Helper.Random.Next(200 + 4, 250 + 5), Helper.Random.Next(200 + 4, 250 + 5), Helper.Random.Next(100), 255), true, 7f, 10, 7);
+                        level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight, new Color(Helper.Random.Next(200 + 4, 250 + 5), Helper.Random.Next(200 + 4, 250 + 5), Helper.Random.Next(100), 255), true, 7f, 10, 7);
                         break;
                     case "Ennemy001_Base":
                     case "Ennemy004_Canon":
-                        level.particleEngine.GenerateExplosionsParticle(Position, (int)(frameHeight * frameHeight), new Color(Helper.Random.Next(100), Helper.Random.Next(102, 250 + 5), Helper.Random.Next(50), 255), true, 7f, 10, 7);
+                        level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight, new Color(Helper.Random.Next(100), Helper.Random.Next(102, 250 + 5), Helper.Random.Next(50), 255), true, 7f, 10, 7);
                         break;
                     case "Ennemy004_Base":
                     case "Ennemy005":
@@ -140,7 +140,7 @@ namespace PjtJeu.Classe
                     case "Ennemy016_4":
                     case "Ennemy016_5":
                     case "Ennemy016_6":
-                        level.particleEngine.GenerateExplosionsParticle(Position, (int)(frameHeight * frameHeight), new Color(Helper.Random.Next(132, 178), Helper.Random.Next(57, 85), Helper.Random.Next(17, 44), 255), true, 7f, 10, 7);
+                        level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight, new Color(Helper.Random.Next(132, 178), Helper.Random.Next(57, 85), Helper.Random.Next(17, 44), 255), true, 7f, 10, 7);
                         break;
                     case "Ennemy003_Bouclier":
                     case "Ennemy006":
@@ -153,18 +153,18 @@ namespace PjtJeu.Classe
                         // near-white burst.
                         if (GetType().Name == "Ennemy011")
                         {
-                            level.particleEngine.GenerateExplosionsParticle(Position, (int)((frameHeight * frameHeight) / 2), new Color(Helper.Random.Next(100 + 2, 250 + 5), Helper.Random.Next(200, 250 + 5), Helper.Random.Next(100), 255), true, 7f, 10, 7);
+                            level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight / 2, new Color(Helper.Random.Next(100 + 2, 250 + 5), Helper.Random.Next(200, 250 + 5), Helper.Random.Next(100), 255), true, 7f, 10, 7);
                         }
-                        level.particleEngine.GenerateExplosionsParticle(Position, (int)(frameHeight * frameHeight), new Color(Helper.Random.Next(230, 255), Helper.Random.Next(230, 255), Helper.Random.Next(230, 255), 255), true, 7f, 10, 7);
+                        level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight, new Color(Helper.Random.Next(230, 255), Helper.Random.Next(230, 255), Helper.Random.Next(230, 255), 255), true, 7f, 10, 7);
                         break;
                     case "Ennemy012":
                     case "Ennemy012_Kamikaze":
                     case "Ennemy012_Shield":
                     case "Ennemy114":
-                        level.particleEngine.GenerateExplosionsParticle(Position, (int)(frameHeight * frameHeight), new Color(Helper.Random.Next(50), Helper.Random.Next(50), Helper.Random.Next(50), 255), true, 7f, 10, 7);
+                        level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight, new Color(Helper.Random.Next(50), Helper.Random.Next(50), Helper.Random.Next(50), 255), true, 7f, 10, 7);
                         break;
                     default:
-                        level.particleEngine.GenerateExplosionsParticle(Position, (int)(frameHeight * frameHeight), Color, true, 7f, 10, 7);
+                        level.particleEngine.GenerateExplosionsParticle(Position, frameHeight * frameHeight, Color, true, 7f, 10, 7);
                         break;
 
                 }
@@ -226,9 +226,9 @@ namespace PjtJeu.Classe
                         {
                             // The tint follows remaining health counted after damageTaken, and
                             // never drops below half of the base colour.
-                            item.Color.R = (byte)Math.Max((float)Helper.GetEnnemyColor().R / 2, (float)(item.sante.value - item.damageTaken) / (float)item.sante.santeMax * Helper.GetEnnemyColor().R);
-                            item.Color.G = (byte)Math.Max((float)Helper.GetEnnemyColor().G / 2, (float)(item.sante.value - item.damageTaken) / (float)item.sante.santeMax * Helper.GetEnnemyColor().G);
-                            item.Color.B = (byte)Math.Max((float)Helper.GetEnnemyColor().B / 2, (float)(item.sante.value - item.damageTaken) / (float)item.sante.santeMax * Helper.GetEnnemyColor().B);
+                            item.Color.R = (byte)Math.Max((float)Helper.GetEnnemyColor().R / 2, (item.sante.value - item.damageTaken) / item.sante.santeMax * Helper.GetEnnemyColor().R);
+                            item.Color.G = (byte)Math.Max((float)Helper.GetEnnemyColor().G / 2, (item.sante.value - item.damageTaken) / item.sante.santeMax * Helper.GetEnnemyColor().G);
+                            item.Color.B = (byte)Math.Max((float)Helper.GetEnnemyColor().B / 2, (item.sante.value - item.damageTaken) / item.sante.santeMax * Helper.GetEnnemyColor().B);
                         }
                     }
                 }
@@ -238,9 +238,9 @@ namespace PjtJeu.Classe
                 // The tint fades with health from the full colour down to half of it. With health
                 // 30 out of 100 and a base channel of 200, the result is max(100, 60), which is
                 // 100.
-                Color.R = (byte)Math.Max((float)Helper.GetEnnemyColor().R / 2, (float)sante.value / (float)sante.santeMax * Helper.GetEnnemyColor().R);
-                Color.G = (byte)Math.Max((float)Helper.GetEnnemyColor().G / 2, (float)sante.value / (float)sante.santeMax * Helper.GetEnnemyColor().G);
-                Color.B = (byte)Math.Max((float)Helper.GetEnnemyColor().B / 2, (float)sante.value / (float)sante.santeMax * Helper.GetEnnemyColor().B);
+                Color.R = (byte)Math.Max((float)Helper.GetEnnemyColor().R / 2, sante.value / sante.santeMax * Helper.GetEnnemyColor().R);
+                Color.G = (byte)Math.Max((float)Helper.GetEnnemyColor().G / 2, sante.value / sante.santeMax * Helper.GetEnnemyColor().G);
+                Color.B = (byte)Math.Max((float)Helper.GetEnnemyColor().B / 2, sante.value / sante.santeMax * Helper.GetEnnemyColor().B);
             }
         }
 

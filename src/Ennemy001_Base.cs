@@ -19,22 +19,14 @@ namespace PjtJeu.Classe
             this.lstComportementMovable.Add(new AvancerVersPointAleatoire(false, 5, this.vitesseDeplacement, 0.4));
 
             /* CANONS */
-            Ennemy canon = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, -24, 1, spawnDelay);
-            this.subEnnemies.Add(canon);
-            Ennemy canon2 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, -9, 1, spawnDelay);
-            this.subEnnemies.Add(canon2);
-            Ennemy canon3 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, -24, 1, spawnDelay);
-            this.subEnnemies.Add(canon3);
-            Ennemy canon4 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, -9, 1, spawnDelay);
-            this.subEnnemies.Add(canon4);
-            Ennemy canon5 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, 24, 1, spawnDelay);
-            this.subEnnemies.Add(canon5);
-            Ennemy canon6 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, 9, 1, spawnDelay);
-            this.subEnnemies.Add(canon6);
-            Ennemy canon7 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, 24, 1, spawnDelay);
-            this.subEnnemies.Add(canon7);
-            Ennemy canon8 = new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, 9, 1, spawnDelay);
-            this.subEnnemies.Add(canon8);
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, -24, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, -9, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, -24, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, -9, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, 24, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, 12, 9, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, 24, 1, spawnDelay));
+            this.subEnnemies.Add(new Ennemy001_Canon(level, content, 999999, new Vector2(1, 1), player, this, -12, 9, 1, spawnDelay));
             this.powerCost = 200;
         }
         public override Ennemy Clone()
@@ -66,9 +58,6 @@ namespace PjtJeu.Classe
         {
             this.collisionsGameObject = false;
             this.collisionsCharacter = false;
-            // collisionsGameObject is set a second time; together these lines make the cannon
-            // collide with nothing.
-            this.collisionsGameObject = false;
             this.parentEnnemy = _parentEnnemy;
             this.xOffset = _xOffset;
             this.yOffset = _yOffset;

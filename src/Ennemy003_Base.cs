@@ -24,10 +24,8 @@ namespace PjtJeu.Classe
             // The shields move at twice this enemy's speed so they can keep up while circling it.
             // The 10000 health passed here is overridden because PrendreSanteParent makes each
             // shield share its parent's health.
-            Ennemy shield1 = new Ennemy003_Bouclier(level, content, 10000, vitesseDeplacement * 2, new Vector2(1.0f, 1.0f), player, this, -20, 0, 0, spawnDelay);
-            this.subEnnemies.Add(shield1);
-            Ennemy shield2 = new Ennemy003_Bouclier(level, content, 10000, vitesseDeplacement * 2, new Vector2(1.0f, 1.0f), player, this, 20, 0, 0, spawnDelay);
-            this.subEnnemies.Add(shield2);
+            this.subEnnemies.Add(new Ennemy003_Bouclier(level, content, 10000, vitesseDeplacement * 2, new Vector2(1.0f, 1.0f), player, this, -20, 0, 0, spawnDelay));
+            this.subEnnemies.Add(new Ennemy003_Bouclier(level, content, 10000, vitesseDeplacement * 2, new Vector2(1.0f, 1.0f), player, this, 20, 0, 0, spawnDelay));
 
             Ammunition fBalle1 = new Balle(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy003/shoot"], 1, 10, 10, 3.5f, new Vector2(1.0f, 1.0f), 3);
             fBalle1.Color = shootColor;

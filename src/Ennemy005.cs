@@ -27,7 +27,7 @@ namespace PjtJeu.Classe
             ammo.lstComportementMovable = new List<ComportementMovable>() { new Avancer(), new MourirQuandCollision() };
             // The last argument is the firing angle in radians relative to the enemy, so PiOver4
             // gives the first diagonal; the other three follow at quarter turns.
-            lstComportementMovable.Add(new Shoot(player, ammo, new GestionRechargement(200, 1, 1), (float)(MathHelper.PiOver4)));
+            lstComportementMovable.Add(new Shoot(player, ammo, new GestionRechargement(200, 1, 1), MathHelper.PiOver4));
 
             // Tir en bas à gauche
             Ammunition ammo2 = new Balle(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy005/shoot"], 1, 2, 45, 10, Vector2.One, 1);
@@ -36,7 +36,7 @@ namespace PjtJeu.Classe
             ammo2.degat.maxValue = 50;
             ammo2.lstComportementMovable = new List<ComportementMovable>() { new Avancer(), new MourirQuandCollision() };
             // PiOver2 + PiOver4 is three eighths of a turn, 90 degrees on from the first shot.
-            lstComportementMovable.Add(new Shoot(player, ammo2, new GestionRechargement(200, 1, 1), (float)(MathHelper.PiOver2 + MathHelper.PiOver4)));
+            lstComportementMovable.Add(new Shoot(player, ammo2, new GestionRechargement(200, 1, 1), MathHelper.PiOver2 + MathHelper.PiOver4));
 
             // Tir en bas à droite
             Ammunition ammo3 = new Balle(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy005/shoot"], 1, 2, 45, 10, Vector2.One, 1);
@@ -45,7 +45,7 @@ namespace PjtJeu.Classe
             ammo3.degat.maxValue = 50;
             ammo3.lstComportementMovable = new List<ComportementMovable>() { new Avancer(), new MourirQuandCollision() };
             // Pi + PiOver4 places this shot opposite the first one.
-            lstComportementMovable.Add(new Shoot(player, ammo3, new GestionRechargement(200, 1, 1), (float)(MathHelper.Pi + MathHelper.PiOver4)));
+            lstComportementMovable.Add(new Shoot(player, ammo3, new GestionRechargement(200, 1, 1), MathHelper.Pi + MathHelper.PiOver4));
 
             // Tir en haut à droite
             Ammunition ammo4 = new Balle(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy005/shoot"], 1, 2, 45, 10, Vector2.One, 1);
@@ -54,7 +54,7 @@ namespace PjtJeu.Classe
             ammo4.degat.maxValue = 50;
             ammo4.lstComportementMovable = new List<ComportementMovable>() { new Avancer(), new MourirQuandCollision() };
             // 2Pi - PiOver4 is the same direction as -PiOver4, which closes the four-way cross.
-            lstComportementMovable.Add(new Shoot(player, ammo4, new GestionRechargement(200, 1, 1), (float)(2 * MathHelper.Pi - MathHelper.PiOver4)));
+            lstComportementMovable.Add(new Shoot(player, ammo4, new GestionRechargement(200, 1, 1), 2 * MathHelper.Pi - MathHelper.PiOver4));
 
             // Spawn budget charged for this enemy; it is set after the base constructor, so it
             // overrides whatever the base assigns.

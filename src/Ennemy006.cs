@@ -16,8 +16,7 @@ namespace PjtJeu.Classe
             unmovable = true;
             // Template drone with unit scale, neutral defense factor and no spawn delay; Spawn
             // produces the actual drones from it.
-            Ennemy006_kamikaze monster = new Ennemy006_kamikaze(level, content, new Vector2(1, 1), player, 1f, 0);
-            lstComportementMovable.Add(new Spawn(player, monster, new GestionRechargement(2000, 5, 1)));
+            lstComportementMovable.Add(new Spawn(player, new Ennemy006_kamikaze(level, content, new Vector2(1, 1), player, 1f, 0), new GestionRechargement(2000, 5, 1)));
         }
         /// <summary>
         /// Only the behaviour list is rebuilt here; unlike the other enemies, subEnnemies is left

@@ -99,7 +99,7 @@ namespace PjtJeu.Classe
 
                 // The angle is i times a fourteenth of a full turn, which spaces the shots about
                 // 25.7 degrees apart.
-                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(250 + i * 5, 1, 1), (float)(i * 2 * Math.PI / (float)shootQuantity), 9000, 9000, true, true));
+                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(250 + i * 5, 1, 1), (float)(i * 2 * Math.PI / shootQuantity), 9000, 9000, true, true));
             }
         }
 
@@ -120,7 +120,7 @@ namespace PjtJeu.Classe
                 ammo1.degat.maxValue = 30;
                 ammo1.lstComportementMovable = new System.Collections.Generic.List<ComportementMovable>() { new Avancer(), new MourirQuandCollision() };
 
-                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(1500, 1, 1), (float)(i * 2 * System.Math.PI / (float)shootQuantity), 8000, 8000, true, true));
+                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(1500, 1, 1), (float)(i * 2 * System.Math.PI / shootQuantity), 8000, 8000, true, true));
             }
             shootQuantity = 15;
             for (int i = 0; i < shootQuantity; i++)
@@ -132,10 +132,10 @@ namespace PjtJeu.Classe
                 // The three timed rotations steer the bullet left, then right, then left again,
                 // giving a zigzag path.
                 ammo1.lstComportementMovable = new System.Collections.Generic.List<ComportementMovable>() { new Avancer(), new MourirQuandCollision(),
-                    new Rotation((float)-0.02f, 750, 1500, true, true), new Rotation((float)0.02f, 1500, 1500, true, false), new Rotation((float)-0.02f, 1500, 1500, false, false)
+                    new Rotation(-0.02f, 750, 1500, true, true), new Rotation(0.02f, 1500, 1500, true, false), new Rotation(-0.02f, 1500, 1500, false, false)
                 };
 
-                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(150, 1, 1), (float)(i * 2 * System.Math.PI / (float)shootQuantity), 8000, 8000, true, true));
+                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(150, 1, 1), (float)(i * 2 * System.Math.PI / shootQuantity), 8000, 8000, true, true));
             }
         }
 
@@ -157,7 +157,7 @@ namespace PjtJeu.Classe
                 ammo1.degat.maxValue = 75;
                 ammo1.lstComportementMovable = new System.Collections.Generic.List<ComportementMovable>() { new Avancer(500, 500, true, false), new MourirQuandCollision(), new Rotation((float)Helper.Random.NextDouble() * 3, 3000, 500, false, true) };
 
-                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(1000, 1, 1), (float)(i * 2 * System.Math.PI / (float)shootQuantity), 8000, 8000, true, true));
+                lstComportementMovable.Add(new Shoot(level.player, ammo1, new GestionRechargement(1000, 1, 1), (float)(i * 2 * System.Math.PI / shootQuantity), 8000, 8000, true, true));
             }
         }
 

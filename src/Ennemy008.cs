@@ -37,8 +37,7 @@ namespace PjtJeu.Classe
 
             // The disc gets a large health value, but PrendreSanteParent ties it to the parent's
             // health anyway.
-            Ennemy disque = new Ennemy008_disque(level, content, 999999, new Vector2(1, 1), player, this, 0, 0, 1, spawnDelay);
-            this.subEnnemies.Add(disque);
+            this.subEnnemies.Add(new Ennemy008_disque(level, content, 999999, new Vector2(1, 1), player, this, 0, 0, 1, spawnDelay));
 
             this.powerCost = 35;
         }

@@ -33,12 +33,12 @@ namespace PjtJeu.Classe
             ammo.degat.maxValue = 100;
 
             // 360 / 5 = 72 degrees between shots, giving angles of 0, 72, 144, 216 and 288.
-            double angleDeTir = 72;
+            double ecartAngle = 72;
             for (int i = 0; i < 5; i++)
             {
                 // Each Shoot gets its own clone of the bullet template, so the five emitters do
                 // not share one Ammunition instance.
-                lstComportementMovable.Add(new Shoot(player, ammo.Clone(), new GestionRechargement(4500, 200, 5), (float)Helper.DegreeToRadian(angleDeTir) * i));
+                lstComportementMovable.Add(new Shoot(player, ammo.Clone(), new GestionRechargement(4500, 200, 5), (float)Helper.DegreeToRadian(ecartAngle) * i));
             }
         }
         public override Ennemy Clone()

@@ -41,9 +41,9 @@ namespace PjtJeu.Classe
             lstComportementMovable.Add(new Regarder(player));
             // Picked once per instance. Clone keeps the chosen behaviours because it copies this
             // list rather than rolling again.
-            int compJeDecides = Helper.Random.Next(0, 3);
+            int typeDeplacement = Helper.Random.Next(0, 3);
 
-            switch (compJeDecides)
+            switch (typeDeplacement)
             {
                 case 0: lstComportementMovable.Add(new AvancerVersPointAleatoire(false, 5, vitesseDeplacement, 0.4)); break;
                 case 1: lstComportementMovable.Add(new Suivre(player)); break;
@@ -52,9 +52,9 @@ namespace PjtJeu.Classe
                     break;
             }
             
-            int protectionSystem = Helper.Random.Next(0, 3);
+            int typeTir = Helper.Random.Next(0, 3);
                 
-            switch (protectionSystem)
+            switch (typeTir)
             {
                 // Burst variant: several delayed Avancer steps keep the bullet moving in stages up
                 // to 3000 after firing.
@@ -158,7 +158,7 @@ namespace PjtJeu.Classe
                         // Ten shots evenly spaced, 2π/10 = 36° apart, giving a full circle.
                         for (int j = 0; j < nbrBalle; j++)
                         {
-                            level.Vague.lstEnnemy.Last().lstComportementMovable.Add(new Shoot(level.player, ammunition.Clone(), new GestionRechargement(2000, 2000, 1), (float)((double)j * ((2.0 * Math.PI) / nbrBalle)), 500, 100,true,true));
+                            level.Vague.lstEnnemy.Last().lstComportementMovable.Add(new Shoot(level.player, ammunition.Clone(), new GestionRechargement(2000, 2000, 1), (float)(j * ((2.0 * Math.PI) / nbrBalle)), 500, 100,true,true));
                         }
                     }
                 }

@@ -32,8 +32,7 @@ namespace PjtJeu.Classe
             // Very short reload (30), so the spinning boss sprays a continuous spiral.
             lstComportementMovable.Add(new Shoot(player, laser.Clone(), new GestionRechargement(30, 30, 1), 5));
 
-            Ennemy012_kamikaze kamikaze = new Ennemy012_kamikaze(level, content, new Vector2(1, 1), player, 1, 0);
-            lstComportementMovable.Add(new Spawn(player, kamikaze, new GestionRechargement(1500, 1500, 1)));
+            lstComportementMovable.Add(new Spawn(player, new Ennemy012_kamikaze(level, content, new Vector2(1, 1), player, 1, 0), new GestionRechargement(1500, 1500, 1)));
 
             // 15 rings of 4 shields, at distances 30 to 310 in steps of 20. Each ring orbits 5
             // faster than the previous one.
@@ -91,16 +90,14 @@ namespace PjtJeu.Classe
 			    {
                     // 35 shooters spaced 2π/35 apart form a ring. i / 7 is integer division: 0 for
                     // the first seven shooters, up to 4 at i = 34.
-                    lstComportementMovable.Add(new Shoot(level.player, laserbis.Clone(), new GestionRechargement(i * 100, i + 100, i / 7), (float)((double)i * ((2.0 * System.Math.PI) / nbr))));
+                    lstComportementMovable.Add(new Shoot(level.player, laserbis.Clone(), new GestionRechargement(i * 100, i + 100, i / 7), (float)(i * ((2.0 * System.Math.PI) / nbr))));
 			    }
 
                 
-                Ennemy012_kamikaze kamikaze = new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0);
-                lstComportementMovable.Add(new Spawn(level.player, kamikaze, new GestionRechargement(2000, 2000, 1)));
+                lstComportementMovable.Add(new Spawn(level.player, new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0), new GestionRechargement(2000, 2000, 1)));
 
 
-                Ennemy012_kamikaze kamikaze2 = new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0);
-                lstComportementMovable.Add(new Spawn(level.player, kamikaze2, new GestionRechargement(1700, 1700, 1)));
+                lstComportementMovable.Add(new Spawn(level.player, new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0), new GestionRechargement(1700, 1700, 1)));
                 
             }
 
@@ -125,16 +122,13 @@ namespace PjtJeu.Classe
 
                 lstComportementMovable.Add(new AvancerVersPointAleatoire(false, 5, vitesseDeplacement, 0.4));
 
-                Ennemy012_kamikaze kamikaze = new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0);
                 // Three spawners at 1200, 800 and 600 make drones arrive far faster than in phase
                 // 1 (1500).
-                lstComportementMovable.Add(new Spawn(level.player, kamikaze, new GestionRechargement(1200, 1200, 1)));
+                lstComportementMovable.Add(new Spawn(level.player, new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0), new GestionRechargement(1200, 1200, 1)));
 
-                Ennemy012_kamikaze kamikaze2 = new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0);
-                lstComportementMovable.Add(new Spawn(level.player, kamikaze2, new GestionRechargement(800, 800, 1)));
+                lstComportementMovable.Add(new Spawn(level.player, new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0), new GestionRechargement(800, 800, 1)));
 
-                Ennemy012_kamikaze kamikaze3 = new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0);
-                lstComportementMovable.Add(new Spawn(level.player, kamikaze3, new GestionRechargement(600, 600, 1)));
+                lstComportementMovable.Add(new Spawn(level.player, new Ennemy012_kamikaze(level, content, new Vector2(1, 1), level.player, 1, 0), new GestionRechargement(600, 600, 1)));
                 
             }
         }

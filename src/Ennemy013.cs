@@ -12,7 +12,7 @@ namespace PjtJeu.Classe
     /// </summary>
     public class Ennemy013Sub : Ennemy
     {
-        private int once;
+        private int compteur;
         public Ennemy013Sub(Level level, ContentManager content, Vector2 _scale, Player player, float defenseFactor, int spawnDelay) : base(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette)+"/Ennemy013/base"], 1, 20, 33, 2500, 1f, _scale, player, defenseFactor, spawnDelay)
         {
             this.lstComportementMovable.Add(new AvancerVersPointAleatoire(false, 80, vitesseDeplacement, 0.4));
@@ -28,14 +28,14 @@ namespace PjtJeu.Classe
             base.Update(gameTime);
             // For the first 10 updates it moves 10 on each axis: forward unless within 150 of the
             // right or bottom edge, otherwise back. That is up to 100 in total.
-            if (once < 10) {
+            if (compteur < 10) {
                 if (this.Position.X < Helper.GetWindowWidth() - 150){this.Position.X += 10;} 
                 else{this.Position.X -= 10;}
 
                 if (this.Position.Y < Helper.GetWindowHeight() - 150){this.Position.Y += 10;} 
                 else{this.Position.Y -= 10;}
 
-                once ++;
+                compteur ++;
             }
         }
 
@@ -75,18 +75,18 @@ namespace PjtJeu.Classe
             : base(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette)+"/Ennemy013/base"], 1, 20, 33, 2500, 1f, _scale, player, defenseFactor, spawnDelay)
         {
 
-            Ennemy013Sub ennemy013 = new Ennemy013Sub(level, content, _scale, player, defenseFactor, spawnDelay);
+            Ennemy013Sub partenaire = new Ennemy013Sub(level, content, _scale, player, defenseFactor, spawnDelay);
             // The partner faces this enemy and shares its health. The two PrendreSanteParent links
             // point at each other.
-            ennemy013.lstComportementMovable.Add(new Regarder(this));
-            ennemy013.lstComportementMovable.Add(new PrendreSanteParent(this));
-            lstComportementMovable.Add(new PrendreSanteParent(ennemy013));
+            partenaire.lstComportementMovable.Add(new Regarder(this));
+            partenaire.lstComportementMovable.Add(new PrendreSanteParent(this));
+            lstComportementMovable.Add(new PrendreSanteParent(partenaire));
             lstComportementMovable.Add(new ComportementMovables.Avancer());
-            lstComportementMovable.Add(new TournerAutours(ennemy013));
+            lstComportementMovable.Add(new TournerAutours(partenaire));
             // Orbits the partner at a distance of 300, facing it.
-            lstComportementMovable.Add(new ResterATelleDistance(ennemy013, 300));
-            lstComportementMovable.Add(new Regarder(ennemy013));
-            this.subEnnemies.Add(ennemy013);
+            lstComportementMovable.Add(new ResterATelleDistance(partenaire, 300));
+            lstComportementMovable.Add(new Regarder(partenaire));
+            this.subEnnemies.Add(partenaire);
 
             // Initial placeholder beam, so the first Update has damage state to copy and something
             // to remove.

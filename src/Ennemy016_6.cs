@@ -26,7 +26,7 @@ namespace PjtJeu.Classe
         private Ennemy016_5 e5;
         public Ennemy parent;
 
-        int actualTime;
+        int compteur;
         private bool init = true;
 
         public Ennemy016_6(Level level, ContentManager content, Vector2 _scale, Player player, float defenseFactor, int spawnDelay) : base(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy016/base6"], 1, 31, 31, 20000, 1.0f, _scale, player, defenseFactor, spawnDelay)
@@ -35,7 +35,7 @@ namespace PjtJeu.Classe
             // it points to as parent is deleted.
             this.powerCost = 750;
             this.defFactor = 0;
-            Vector2 position = new Vector2(Helper.GetWindowWidth() / 2, Helper.GetWindowHeight() / 2);
+            Vector2 centre = new Vector2(Helper.GetWindowWidth() / 2, Helper.GetWindowHeight() / 2);
 
             // Only e1 is built with a defense factor of 1, and it has no parent, so it is the one
             // piece open to damage from the start.
@@ -63,12 +63,12 @@ namespace PjtJeu.Classe
 
             // Six slots on a 620 by 372 grid around the window centre; Swap shuffles the same six
             // slots.
-            e1.Position = new Vector2(position.X + 310, position.Y + 186);
-            e2.Position = new Vector2(position.X + 310, position.Y - 186);
-            e3.Position = new Vector2(position.X - 310, position.Y + 186);
-            e4.Position = new Vector2(position.X - 310, position.Y - 186);
-            e5.Position = new Vector2(position.X + 0, position.Y + 186);
-            this.Position = new Vector2(position.X + 0, position.Y - 186);
+            e1.Position = new Vector2(centre.X + 310, centre.Y + 186);
+            e2.Position = new Vector2(centre.X + 310, centre.Y - 186);
+            e3.Position = new Vector2(centre.X - 310, centre.Y + 186);
+            e4.Position = new Vector2(centre.X - 310, centre.Y - 186);
+            e5.Position = new Vector2(centre.X + 0, centre.Y + 186);
+            this.Position = new Vector2(centre.X + 0, centre.Y - 186);
 
             subEnnemies.Add(e1);
             subEnnemies.Add(e2);
@@ -97,13 +97,13 @@ namespace PjtJeu.Classe
 
             List<Vector2> lstPosition = new List<Vector2>();
 
-            Vector2 position = new Vector2(Helper.GetWindowWidth() / 2, Helper.GetWindowHeight() / 2);
-            lstPosition.Add(new Vector2(position.X + 310, position.Y + 186));
-            lstPosition.Add(new Vector2(position.X + 310, position.Y - 186));
-            lstPosition.Add(new Vector2(position.X - 310, position.Y + 186));
-            lstPosition.Add(new Vector2(position.X - 310, position.Y - 186));
-            lstPosition.Add(new Vector2(position.X + 0, position.Y + 186));
-            lstPosition.Add(new Vector2(position.X + 0, position.Y - 186));
+            Vector2 centre = new Vector2(Helper.GetWindowWidth() / 2, Helper.GetWindowHeight() / 2);
+            lstPosition.Add(new Vector2(centre.X + 310, centre.Y + 186));
+            lstPosition.Add(new Vector2(centre.X + 310, centre.Y - 186));
+            lstPosition.Add(new Vector2(centre.X - 310, centre.Y + 186));
+            lstPosition.Add(new Vector2(centre.X - 310, centre.Y - 186));
+            lstPosition.Add(new Vector2(centre.X + 0, centre.Y + 186));
+            lstPosition.Add(new Vector2(centre.X + 0, centre.Y - 186));
 
             // Sorting on random keys shuffles the list; each slot still goes to exactly one piece.
             lstPosition = lstPosition.OrderBy(item => rnd.Next()).ToList();
@@ -143,12 +143,12 @@ namespace PjtJeu.Classe
                 this.Angle = 0;
                 init = false;
                 // Starting the counter at 360 makes the first swap happen on the first frame.
-                actualTime = 360;
+                compteur = 360;
             }
-            actualTime++;
-            if (actualTime > 360)
+            compteur++;
+            if (compteur > 360)
             {
-                actualTime = 0;
+                compteur = 0;
                 Swap();
                 shoot(this, 6, 4000, 70, false);
                 shoot(e5, 5, 4000, 70, false);
@@ -189,14 +189,14 @@ namespace PjtJeu.Classe
         /// Adds nbShoot Shoot behaviours to e, with their angles spread evenly around the circle.
         /// For example, nbShoot 4 gives 0, 90, 180 and 270 degrees.
         /// </summary>
-        public void shoot(Movable e, int nbShoot, int length, int frameHeight, bool mourirQuandCollision)
+        public void shoot(Movable e, int nbShoot, int periode, int hauteurBalle, bool mourirQuandCollision)
         {
             // If nbShoot is 0 or below, nothing is added.
             for (int i = 0; i < nbShoot; i++)
             {
                 Ammunition ammo = new Balle(level, content,
                 Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy016/shoot"],
-                1, 6, frameHeight, 1, new Vector2(1, 1), 1);
+                1, 6, hauteurBalle, 1, new Vector2(1, 1), 1);
                 ammo.Color = this.shootColor;
                 ammo.lstComportementMovable = new List<ComportementMovable>()
                         {
@@ -210,7 +210,7 @@ namespace PjtJeu.Classe
                 // These behaviours are added to e's list and never removed, so each swap adds more
                 // guns.
                 e.lstComportementMovable.Add(new Shoot(level.player, ammo,
-                    new GestionRechargement(1200, 1, 1), (float)((i * 2 * Math.PI) / nbShoot), length, length, true, true));
+                    new GestionRechargement(1200, 1, 1), (float)((i * 2 * Math.PI) / nbShoot), periode, periode, true, true));
             }
         }
         /// <summary>
@@ -253,28 +253,28 @@ namespace PjtJeu.Classe
         {
             get
             {
-                int numberDead = 0;
+                int score = 0;
                 if (e1.toBeDeleted)
                 {
-                    numberDead += 1;
+                    score += 1;
                 }
                 if (e2.toBeDeleted)
                 {
-                    numberDead += 2;
+                    score += 2;
                 }
                 if (e3.toBeDeleted)
                 {
-                    numberDead += 3;
+                    score += 3;
                 }
                 if (e4.toBeDeleted)
                 {
-                    numberDead += 4;
+                    score += 4;
                 }
                 if (e5.toBeDeleted)
                 {
-                    numberDead += 5;
+                    score += 5;
                 }
-                return numberDead;
+                return score;
             }
         }
         public override void GenerateDeadParticule()

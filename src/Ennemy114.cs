@@ -61,20 +61,20 @@ namespace PjtJeu.Classe
                 // Each new segment follows the previous one, so the chain is a linked line rather
                 // than six segments all attached to the head.
                 Ennemy parent = this;
-                int largeur = 0;
-                int longueur = 0;
+                int xOff = 0;
+                int yOff = 0;
 
                 for (int i = 0; i < 6; i++)
                 {
-                    Ennemy pair = new Ennemy114(level, content, _scale, player, defenseFactor, spawnDelay, false);
-                    pair.collisionsCharacter = false;
+                    Ennemy segment = new Ennemy114(level, content, _scale, player, defenseFactor, spawnDelay, false);
+                    segment.collisionsCharacter = false;
                     // The follow distance is one frame height, so neighbouring segments sit just
                     // touching.
-                    pair.lstComportementMovable.Add(new ResterATelleDistanceStrict(parent, frameHeight));
-                    pair.lstComportementMovable.Add(new Regarder(parent));
+                    segment.lstComportementMovable.Add(new ResterATelleDistanceStrict(parent, frameHeight));
+                    segment.lstComportementMovable.Add(new Regarder(parent));
 
-                    this.subEnnemies.Add(pair);
-                    parent = pair;
+                    this.subEnnemies.Add(segment);
+                    parent = segment;
 
                     // The offsets only ever grow, by one frame height to the right or down at
                     // random, so the starting layout steps away from the head. After three right
@@ -82,23 +82,23 @@ namespace PjtJeu.Classe
                     switch (Helper.Random.Next(0, 2))
                     {
                         case 0:
-                            largeur += frameHeight;
+                            xOff += frameHeight;
                             break;
 
                         case 1:
-                            longueur += frameHeight;
+                            yOff += frameHeight;
                             break;
                     }
 
-                    pair.xOffset = largeur;
-                    pair.yOffset = longueur;
+                    segment.xOffset = xOff;
+                    segment.yOffset = yOff;
 
-                    pair.Position = new Vector2(this.Position.X + pair.xOffset, this.Position.Y + pair.yOffset);
-                    pair.Angle = 90;
+                    segment.Position = new Vector2(this.Position.X + segment.xOffset, this.Position.Y + segment.yOffset);
+                    segment.Angle = 90;
                     // The spawn sprite is placed at the same offset so the spawn effect appears
                     // where the segment starts.
-                    pair.apparitionSprite.Position.X = this.Position.X + pair.xOffset;
-                    pair.apparitionSprite.Position.Y = this.Position.Y + pair.yOffset;
+                    segment.apparitionSprite.Position.X = this.Position.X + segment.xOffset;
+                    segment.apparitionSprite.Position.Y = this.Position.Y + segment.yOffset;
                 }
             }
 
@@ -123,12 +123,12 @@ namespace PjtJeu.Classe
                 // every frame after.
                 if (this.subEnnemies.Where(x=>x.toBeDeleted==true).Count() > 0 || this.toBeDeleted)
                 {
-                    foreach (Ennemy pair in this.subEnnemies)
+                    foreach (Ennemy segment in this.subEnnemies)
                     {
                         // Clearing removes the follow and look behaviours, which would otherwise
                         // still point at a parent that may be gone.
-                        pair.lstComportementMovable.Clear();
-                        pair.lstComportementMovable.Add(new AvancerVersPointAleatoire(true, 5, this.vitesseDeplacement, 2.0));
+                        segment.lstComportementMovable.Clear();
+                        segment.lstComportementMovable.Add(new AvancerVersPointAleatoire(true, 5, this.vitesseDeplacement, 2.0));
 
                         Ammunition fBalle1 = new Balle(level, content, Helper.textures["Ennemies/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Ennemy114/shoot"], 1, 10, 10, 6f, new Vector2(1.0f, 1.0f), 5);
                         fBalle1.Color = shootColor;
@@ -149,8 +149,8 @@ namespace PjtJeu.Classe
 
                         // Freed segments reload faster than the head did, 500 instead of 800, so
                         // splitting the chain makes it more aggressive.
-                        pair.lstComportementMovable.Add(new ShootTarget(level.player, fBalle1, new GestionRechargement(500, 1, 1)));
-                        pair.lstComportementMovable.Add(new ShootTarget(level.player, fBalle2, new GestionRechargement(500, 1, 1)));
+                        segment.lstComportementMovable.Add(new ShootTarget(level.player, fBalle1, new GestionRechargement(500, 1, 1)));
+                        segment.lstComportementMovable.Add(new ShootTarget(level.player, fBalle2, new GestionRechargement(500, 1, 1)));
                     }
                     this.withChild = false;
                 }
@@ -195,17 +195,17 @@ namespace PjtJeu.Classe
         {
             base.Update(gameTime);
 
-            foreach(GameObject pair in this.level.lstGameObject)
+            foreach(GameObject gameObject in this.level.lstGameObject)
             {
                 // Every object except Pique is affected.
-                if(pair.GetType().Name != "Pique")
+                if(gameObject.GetType().Name != "Pique")
                 {
                     // The window diagonal is the largest possible distance. The third argument is
                     // 2 next to this enemy, 1 at half a diagonal and 0 at a full diagonal.
-                    double dist = Math.Sqrt(Helper.GetWindowHeight() * Helper.GetWindowHeight() + Helper.GetWindowWidth() * Helper.GetWindowWidth());
+                    double diagonale = Math.Sqrt(Helper.GetWindowHeight() * Helper.GetWindowHeight() + Helper.GetWindowWidth() * Helper.GetWindowWidth());
                     // A new Regarder is added to every object on each Update. With 1 ms periods and
                     // once set, it turns the object one time and is dropped on the next update.
-                    pair.lstComportementMovable.Add(new Regarder(this, 0, (dist - Vector2.Distance(this.Position, pair.Position)) / (dist / 2), 1, 1, true, true));
+                    gameObject.lstComportementMovable.Add(new Regarder(this, 0, (diagonale - Vector2.Distance(this.Position, gameObject.Position)) / (diagonale / 2), 1, 1, true, true));
                 }
             }
         }
