@@ -57,40 +57,40 @@ namespace PjtJeu.Classe
         /// </summary>
         public void DrawAchevementDescription(Point point, SpriteBatch spriteBatch, GraphicsDeviceManager graphics, Player player)
         {
-            int y = 0, x = 0;
+            int y = 0, largeur = 0;
             Rectangle coord = new Rectangle(point, new Point(0, 0));
             List<string> descList = new List<string>();
             var words = Helper.getText(this.description).Split().ToList();
             do
             {
-                string _string = "";
+                string ligne = "";
                 for (int i = 0; i < 8; i++)
                 {
                     if (words.Count > 0)
                     {
-                        _string += (words.First()) + " ";
+                        ligne += (words.First()) + " ";
                         words.RemoveAt(0);
                     }
                 }
-                descList.Add(_string);
+                descList.Add(ligne);
             } while (words.Count > 0);
             foreach (var desc in descList)
             {
                 y++;
-                if ((int)fontT.MeasureString(desc).X > x)
-                    x = (int)fontT.MeasureString(desc).X;
+                if ((int)fontT.MeasureString(desc).X > largeur)
+                    largeur = (int)fontT.MeasureString(desc).X;
             }
             // The width is the widest description line or the title, whichever is larger. Padding
             // of 20 adds 10 on each side.
-            if((int)font.MeasureString(Helper.getText(this.nom)).X > x)
-                x = (int)font.MeasureString(Helper.getText(this.nom)).X;
+            if((int)font.MeasureString(Helper.getText(this.nom)).X > largeur)
+                largeur = (int)font.MeasureString(Helper.getText(this.nom)).X;
 
             // If the box would pass the right window edge, it is moved to the left of the point.
-            if (point.X + x + 20 > Helper.GetWindowWidth())
-                coord.X -= x + 20;
+            if (point.X + largeur + 20 > Helper.GetWindowWidth())
+                coord.X -= largeur + 20;
             // Height is one tiny-font line per description line plus one small-font line for the
             // title.
-            coord.Size = new Point(x + 20, (int)fontT.MeasureString("test").Y * descList.Count + (int)font.MeasureString("test").Y);
+            coord.Size = new Point(largeur + 20, (int)fontT.MeasureString("test").Y * descList.Count + (int)font.MeasureString("test").Y);
             spriteBatch.Draw(this.rect, coord, Color.DarkGray);
             y = 0;
             // Text starts half a small-font line below the top. Description line k sits k

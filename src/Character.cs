@@ -54,7 +54,7 @@ namespace PjtJeu.Classe
         /// Turns all damage collected since the last frame into one pop-up and one health change,
         /// then resets the total. A negative total is shown as "+N" in the ship's own colour.
         /// </summary>
-        private void SubitDegat()
+        private void AppliquerDegats()
         {
             if (damageTaken != 0)
             {
@@ -82,7 +82,7 @@ namespace PjtJeu.Classe
         public override void Update(GameTime gameTime)
         {
             base.Update(gameTime);
-            SubitDegat();
+            AppliquerDegats();
             
             // Keeps the position inside the window, from 0 to the window size on each axis.
             if (Position.X < 0)

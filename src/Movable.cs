@@ -44,8 +44,8 @@ namespace PjtJeu.Classe
             }
 
             // Det the new position of the entity thanks to its behvaiourMovable
-            foreach (ComportementMovable movable in lstComportementMovable)
-                movable.getNewPosition(this, gameTime);
+            foreach (ComportementMovable comportement in lstComportementMovable)
+                comportement.getNewPosition(this, gameTime);
 
             // Finished behaviours are dropped after the loop, since removing them while iterating
             // would break the foreach.

@@ -67,7 +67,6 @@ namespace PjtJeu.Classe
             SpotLight2.CastsShadows = true; SpotLight2.Scale = new Vector2(800f, 1000f);
             SpotLight2.ShadowType = Penumbra.ShadowType.Illuminated;
             SpotLight2.Color = Color.White;
-            SpotLight2.Color = Color.White;
             SpotLight2.Enabled = false;
             SpotLight3 = new Spotlight();
             SpotLight3.CastsShadows = true; SpotLight3.Scale = new Vector2(1000f, 1400f);
@@ -241,8 +240,7 @@ namespace PjtJeu.Classe
 
             // Each Carapace point removes 5% of incoming damage, so a total of 4 gives defFactor
             // 0.8; a total of 20 or more makes it zero or negative.
-            float temp = 0.05f * modificateurs.Where(x => x.nameCode == "Carapace").Sum(y => y.modificationValue);
-            defFactor = 1f - temp;
+            defFactor = 1f - 0.05f * modificateurs.Where(x => x.nameCode == "Carapace").Sum(y => y.modificationValue);
 
             // Unit vector along the facing; the quarter turn offset means Angle 0 points up the
             // screen (cos(-pi/2)=0, sin(-pi/2)=-1).
@@ -250,18 +248,18 @@ namespace PjtJeu.Classe
             direction.Normalize();
 
             // Lights start at the nose of the sprite, half a frame height ahead of the centre.
-            Vector2 positionandFix = this.Position + direction * (float)(frameHeight / 2);
+            Vector2 positionLumiere = this.Position + direction * (float)(frameHeight / 2);
 
-            float rotationAndFix = Angle - 90 * MathHelper.Pi / 180;
+            float rotationLumiere = Angle - 90 * MathHelper.Pi / 180;
 
-            SpotLight.Position = positionandFix;
-            SpotLight.Rotation = rotationAndFix;
-            SpotLight2.Position = positionandFix;
-            SpotLight2.Rotation = rotationAndFix;
-            SpotLight3.Position = positionandFix;
-            SpotLight3.Rotation = rotationAndFix;
-            SpotLight4.Position = positionandFix;
-            SpotLight4.Rotation = rotationAndFix;
+            SpotLight.Position = positionLumiere;
+            SpotLight.Rotation = rotationLumiere;
+            SpotLight2.Position = positionLumiere;
+            SpotLight2.Rotation = rotationLumiere;
+            SpotLight3.Position = positionLumiere;
+            SpotLight3.Rotation = rotationLumiere;
+            SpotLight4.Position = positionLumiere;
+            SpotLight4.Rotation = rotationLumiere;
 
             // Sum of Lumiere values picks how many extra spotlights are on; SpotLight is never
             // switched off. Sums above 3 match no case and leave the lights as they were.
@@ -428,7 +426,7 @@ namespace PjtJeu.Classe
                         Texture2D tempTexture = Helper.textures["GameObject/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/BasicShoot/balle"];
                         // Random offset in radians added to all six shots, which rotates the whole
                         // ring together.
-                        int randomAroundMap = Helper.Random.Next(0, 361);
+                        int decalageAngle = Helper.Random.Next(0, 361);
                         for (int i = 0; i < 6; i++)
                         {
                             GameObjects.GameObject temp = new GameObjects.Balle(level, content, tempTexture, 1, tempTexture.Width, tempTexture.Height, 7f, new Vector2(1, 1), this.Position, 5);
@@ -439,7 +437,7 @@ namespace PjtJeu.Classe
                             temp.degat.minValue = 250;
                             temp.degat.maxValue = 250;
                             // Six shots spaced pi/3 apart make an even ring around the ship.
-                            temp.Angle = (float)(i * Math.PI / 3) + randomAroundMap;
+                            temp.Angle = (float)(i * Math.PI / 3) + decalageAngle;
                             level.lstGameObject.Add(temp);
                         }
                     }

@@ -8,7 +8,7 @@ namespace PjtJeu.Classe.GameObjects
 {
     /// <summary>
     /// Lightning bolt ("Foudre"): a jagged line of nbSegments segments from depart to arrivee. Its
-    /// hit box is the straight band of the given height along the bolt; it hurts what it crosses
+    /// hit box is the straight band of the given width (largeur) along the bolt; it hurts what it crosses
     /// once and fades out after dureeDeVie ms.
     /// </summary>
     public class Foudre : Ammunition
@@ -21,8 +21,8 @@ namespace PjtJeu.Classe.GameObjects
         private Texture2D segment;
         private Color couleurDepart;
 
-        public Foudre(Level level, ContentManager content, Vector2 depart, Vector2 arrivee, float angle, int nbSegments, int epaisseur, int height)
-            : base(level, content, Helper.textures["GameObject/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Foudre/Pixel"], 1, height, Math.Max(1, (int)Vector2.Distance(depart, arrivee)), 0, Vector2.One, 0)
+        public Foudre(Level level, ContentManager content, Vector2 depart, Vector2 arrivee, float angle, int nbSegments, int epaisseur, int largeur)
+            : base(level, content, Helper.textures["GameObject/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Foudre/Pixel"], 1, largeur, Math.Max(1, (int)Vector2.Distance(depart, arrivee)), 0, Vector2.One, 0)
         {
             string dossier = "GameObject/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/Foudre/";
             demiCercle = Helper.textures[dossier + "Half Circle"];

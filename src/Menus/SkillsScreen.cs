@@ -70,7 +70,7 @@ namespace PjtJeu.Classe.Menus
             {
                 if (item.mouseOver)
                 {
-                    item.DrawModificateurDescription(Mouse.GetState().Position, spritebatch, graphics);
+                    item.DrawSkillDescription(Mouse.GetState().Position, spritebatch, graphics);
                 }
             }
 

@@ -155,23 +155,23 @@ namespace PjtJeu.Classe.Particles
                                         // Row-major index into the window-sized buffer: x plus y
                                         // times width. Pixels past the right edge wrap into the
                                         // next row.
-                                        int positionY = particlePositionX + x + (particlePositionY + y) * (int)Width;
-                                        if (positionY < backgroundColorData.Length && positionY > 0)
+                                        int indexPixel = particlePositionX + x + (particlePositionY + y) * Width;
+                                        if (indexPixel < backgroundColorData.Length && indexPixel > 0)
                                         {
                                             // A transparent pixel takes the particle color as it
                                             // is, and an opaque pixel averages with it. Alpha is
                                             // never changed.
-                                            if (backgroundColorData[positionY].A == 0)
+                                            if (backgroundColorData[indexPixel].A == 0)
                                             {
-                                                backgroundColorData[positionY].R = particle.Color.R;
-                                                backgroundColorData[positionY].G = particle.Color.G;
-                                                backgroundColorData[positionY].B = particle.Color.B;
+                                                backgroundColorData[indexPixel].R = particle.Color.R;
+                                                backgroundColorData[indexPixel].G = particle.Color.G;
+                                                backgroundColorData[indexPixel].B = particle.Color.B;
                                             }
                                             else
                                             {
-                                                backgroundColorData[positionY].R = (byte)((particle.Color.R + backgroundColorData[positionY].R) / 2);
-                                                backgroundColorData[positionY].G = (byte)((particle.Color.G + backgroundColorData[positionY].G) / 2);
-                                                backgroundColorData[positionY].B = (byte)((particle.Color.B + backgroundColorData[positionY].B) / 2);
+                                                backgroundColorData[indexPixel].R = (byte)((particle.Color.R + backgroundColorData[indexPixel].R) / 2);
+                                                backgroundColorData[indexPixel].G = (byte)((particle.Color.G + backgroundColorData[indexPixel].G) / 2);
+                                                backgroundColorData[indexPixel].B = (byte)((particle.Color.B + backgroundColorData[indexPixel].B) / 2);
                                             }
                                         }
 
@@ -231,13 +231,13 @@ namespace PjtJeu.Classe.Particles
             {
                 // Mode 2 uses a third of the particles, rounded down, so counts under 3 give none.
                 if (Helper.OptParticules == 2)
-                    numberOfParticle = (int)(numberOfParticle/ 3);
+                    numberOfParticle = numberOfParticle / 3;
                 for (int i = 0; i < numberOfParticle; i++)
                 {
                     float speed = (float)((random.NextDouble() * (10) + 0.3));
                     // X and Y come from two separate random angles within ±30° of the heading, so
                     // the direction is not a unit vector. TTL is 20 to 59 frames, size is 1 to 4.
-                    Particle particle = new Particle(texture, _position, new Vector2(((float)(Helper.RadianToVector2(angle + (float)(random.NextDouble() * (Math.PI / 3) + (-(Math.PI / 6))))).X), ((float)(Helper.RadianToVector2(angle + (float)(random.NextDouble() * (Math.PI / 3) + (-(Math.PI / 6))))).Y)), _color, Helper.Random.Next(1, 5), 20 + random.Next(40), speed);
+                    Particle particle = new Particle(texture, _position, new Vector2(Helper.RadianToVector2(angle + (float)(random.NextDouble() * (Math.PI / 3) + (-(Math.PI / 6)))).X, Helper.RadianToVector2(angle + (float)(random.NextDouble() * (Math.PI / 3) + (-(Math.PI / 6)))).Y), _color, Helper.Random.Next(1, 5), 20 + random.Next(40), speed);
                     particles.Add(particle);
                 }
             }
@@ -257,7 +257,7 @@ namespace PjtJeu.Classe.Particles
             if (Helper.OptParticules != 3)
             {
                 if (Helper.OptParticules == 2)
-                    numberOfParticle = (int)(numberOfParticle / 3);
+                    numberOfParticle = numberOfParticle / 3;
                 for (int i = 0; i < numberOfParticle; i++)
                 {
                     float speed = (float)((random.NextDouble() * speedMax));

@@ -161,11 +161,9 @@ namespace PjtJeu.Classe.Skills
                 float multi = level.player.modificateurs.Where(x => x.nameCode == "RageDeVaincre" && x.nbFoisEquipe != 0).Count();
                 float multDegat = 1 + multi * 0.2f;
                 float denominateur = 7 - multi * 2;
-                // The health ratio is only fractional if sante.value and santeMax are
-                // floating-point. With integer types it truncates to 0 or 1.
                 float multFinal = multDegat - (level.player.sante.value / level.player.sante.santeMax) / denominateur;
-                minDegat = (int)Math.Round((double)(minDegat * multFinal));
-                maxDegat = (int)Math.Round((double)(maxDegat * multFinal));
+                minDegat = (int)Math.Round(minDegat * multFinal);
+                maxDegat = (int)Math.Round(maxDegat * multFinal);
             }
             // The homing missile halves damage and doubles the reload.
             if (modificateurs.Count(x => x.nameCode == "Missile" && x.nbFoisEquipe != 0) > 0)
@@ -204,12 +202,12 @@ namespace PjtJeu.Classe.Skills
 
 
             //TIRDECOIN
-            bool tirDeBoin = false;
+            bool tirDeCoin = false;
             // Each bullet is moved to a random window corner. Its angle is turned to point at the
             // mouse while keeping its offset from the original aim angle.
             if (modificateurs.First(x => x.nameCode == "TirDeCoin").nbFoisEquipe > 0)
             {
-                tirDeBoin = true;
+                tirDeCoin = true;
                 foreach (GameObject obj in lstGameObject)
                 {
                     Vector2 destination = Vector2.Zero;
@@ -245,7 +243,7 @@ namespace PjtJeu.Classe.Skills
                 {
                     foreach (GameObject OneGameObject in genererLesTirs(level, content, position, minDegat, maxDegat, lstComportementMovable, gameTime, angle, nbBalles))
                     {
-                        if (tirDeBoin)
+                        if (tirDeCoin)
                         {
                             Vector2 destination = Vector2.Zero;
                             switch (Helper.Random.Next(0, 4))
@@ -270,7 +268,7 @@ namespace PjtJeu.Classe.Skills
                         // The relative angle is passed here because ShootAllies takes the bullet's
                         // offset from the aim. When corner shooting is active, the
                         // position-related flag is turned off.
-                        level.player.lstComportementMovable.Add(new Comportement.ShootAllies(level.player, OneGameObject, new Statistiques.GestionRechargement(10000, 100, 1), 100 * (i + 1), 100 * (i + 1), false, true, OneGameObject.Angle - angle, !tirDeBoin, true));
+                        level.player.lstComportementMovable.Add(new Comportement.ShootAllies(level.player, OneGameObject, new Statistiques.GestionRechargement(10000, 100, 1), 100 * (i + 1), 100 * (i + 1), false, true, OneGameObject.Angle - angle, !tirDeCoin, true));
                     }
                 }
             }
@@ -463,11 +461,10 @@ namespace PjtJeu.Classe.Skills
 
             for (int i = 0; i < nbBalles; i++)
             {
-                Vector2 direction = new Vector2((float)Math.Cos(angle - (Math.PI / 2)), (float)Math.Sin(angle - (Math.PI / 2)));
-                int height = 30;
+                int largeur = 30;
                 // The target is scattered around the cursor, not around position. The bolt always
                 // starts from the player.
-                GameObjects.Foudre foudre = new GameObjects.Foudre(level, content, level.player.Position, new Vector2(Mouse.GetState().Position.X + Helper.Random.Next(-nbBalles * 10,nbBalles * 10), Mouse.GetState().Position.Y + Helper.Random.Next(-nbBalles * 10,nbBalles * 10)), angle, 20, 1, height);
+                GameObjects.Foudre foudre = new GameObjects.Foudre(level, content, level.player.Position, new Vector2(Mouse.GetState().Position.X + Helper.Random.Next(-nbBalles * 10,nbBalles * 10), Mouse.GetState().Position.Y + Helper.Random.Next(-nbBalles * 10,nbBalles * 10)), angle, 20, 1, largeur);
                 foudre.lstComportementMovable = new List<ComportementMovable>();
                 foreach (ComportementMovable com in lstComportementMovable)
                 {
@@ -509,7 +506,7 @@ namespace PjtJeu.Classe.Skills
             {
                 if (ennemy.GetType().Name == "Ennemy018")
                 {
-                    lstEnnemyPtiBateau.Add((Ennemy018)(object)ennemy);
+                    lstEnnemyPtiBateau.Add((Ennemy018)ennemy);
                 }
             }
 
@@ -587,11 +584,10 @@ namespace PjtJeu.Classe.Skills
                 }
                 if (modificateurs.First(x => x.nameCode == "Trainee de feu").nbFoisEquipe != 0)
                 {
-                    Statistiques.GestionRechargement gestionRechargement = new Statistiques.GestionRechargement(1, 1, 1);
                     // Inserting at index 0 makes the on-hit spawns run before the other
                     // behaviours, including MourirQuandCollision.
                     obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, new GameObjects.Flamme(level, content, 4, 50, 50, 0,
-                    new Vector2(1,1), level.player.Position, 120), gestionRechargement));
+                    new Vector2(1,1), level.player.Position, 120), new Statistiques.GestionRechargement(1, 1, 1)));
                 }
 
                 if (modificateurs.First(x => x.nameCode == "ExplosionDeBalle").nbFoisEquipe != 0)
@@ -608,14 +604,11 @@ namespace PjtJeu.Classe.Skills
                             new Vector2(1, 1), position, 5);
                     obj3.lstComportementMovable.Add(new ComportementMovables.Avancer());
                     obj3.Angle = angle + (float)Math.PI + (float)Math.PI / 4;
-                    Statistiques.GestionRechargement gestionRechargement = new Statistiques.GestionRechargement(1, 1, 1);
-                    Statistiques.GestionRechargement gestionRechargement1 = new Statistiques.GestionRechargement(1, 1, 1);
-                    Statistiques.GestionRechargement gestionRechargement2 = new Statistiques.GestionRechargement(1, 1, 1);
                     // Three fragments are fired backwards, at 180° and ±45°, when the bullet hits
                     // something.
-                    obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, obj1, gestionRechargement));
-                    obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, obj2, gestionRechargement1));
-                    obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, obj3, gestionRechargement2));
+                    obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, obj1, new Statistiques.GestionRechargement(1, 1, 1)));
+                    obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, obj2, new Statistiques.GestionRechargement(1, 1, 1)));
+                    obj.lstComportementMovable.Insert(0, new Comportement.ShootAlliesWhenColliding(level.player, obj3, new Statistiques.GestionRechargement(1, 1, 1)));
 
                 }
                 //CIRCULAIRE

@@ -96,7 +96,7 @@ namespace PjtJeu.Classe.Skills
         /// Wraps the description at 8 words per line and draws a box with the name on the first row
         /// and the lines beneath.
         /// </summary>
-        public void DrawModificateurDescription(Microsoft.Xna.Framework.Point point, SpriteBatch spriteBatch, GraphicsDeviceManager graphics)
+        public void DrawSkillDescription(Microsoft.Xna.Framework.Point point, SpriteBatch spriteBatch, GraphicsDeviceManager graphics)
         {
             int i = 0;
             int width = 0;
