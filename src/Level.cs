@@ -187,7 +187,7 @@ namespace PjtJeu.Classe
             // picks one ticket uniformly. At wave 10 it holds 40 tickets of kind 0, 20 of kind 1
             // and 5 of kind 4, so kind 1 comes up 20 times in 65. Above wave 60 kind 0 has no
             // tickets, leaving 105.
-            List<int> vagueHibernaculum = new List<int>();
+            List<int> lstTicketsVague = new List<int>();
 
             switch (actualWaveNumber+1) {
                 case 15:
@@ -242,45 +242,45 @@ namespace PjtJeu.Classe
                     if (actualWaveNumber < 61)
                     {
                         for (int i = 0; i < 40; i++)
-                            vagueHibernaculum.Add(0);
+                            lstTicketsVague.Add(0);
                     }
 
                     if (actualWaveNumber >= 6)
                     {
                         for (int i = 0; i < 20; i++)
-                            vagueHibernaculum.Add(1);
+                            lstTicketsVague.Add(1);
                         for (int i = 0; i < 5; i++)
-                            vagueHibernaculum.Add(4);
+                            lstTicketsVague.Add(4);
                     }
 
                     if (actualWaveNumber >= 16)
                     {
                         for (int i = 0; i < 20; i++)
-                            vagueHibernaculum.Add(3);
+                            lstTicketsVague.Add(3);
                         for (int i = 0; i < 20; i++)
-                            vagueHibernaculum.Add(5);
+                            lstTicketsVague.Add(5);
                     }
 
                     if (actualWaveNumber >= 31)
                     {
                         for (int i = 0; i < 5; i++)
-                            vagueHibernaculum.Add(6);
+                            lstTicketsVague.Add(6);
                         for (int i = 0; i < 10; i++)
-                            vagueHibernaculum.Add(7);
+                            lstTicketsVague.Add(7);
                     }
 
                     if (actualWaveNumber >= 46)
                     {
                         for (int i = 0; i < 25; i++)
-                            vagueHibernaculum.Add(2);
+                            lstTicketsVague.Add(2);
                     }
 
 
                     // The table is never empty: below 61 it holds the 40 kind-0 tickets, and from
                     // 61 on every later threshold is passed. Next's upper bound is exclusive, so
                     // every ticket index is valid.
-                    int random = Helper.Random.Next(0, vagueHibernaculum.Count);
-                    switch (vagueHibernaculum[random])
+                    int random = Helper.Random.Next(0, lstTicketsVague.Count);
+                    switch (lstTicketsVague[random])
                     {
                         case 0:
                             Vague = new VagueClassique();
@@ -426,12 +426,12 @@ namespace PjtJeu.Classe
             spritebatch.DrawString(font, player.sante.value.ToString(), new Vector2(70, 25), Helper.GetTextColor());
 
             // score
-            string score = Helper.getText("Level_Score") + this.score;
-            spritebatch.DrawString(font, score, new Vector2(Helper.GetWindowWidth() - font.MeasureString(score).X - 40, 20), Helper.GetTextColor());
+            string texteScore = Helper.getText("Level_Score") + this.score;
+            spritebatch.DrawString(font, texteScore, new Vector2(Helper.GetWindowWidth() - font.MeasureString(texteScore).X - 40, 20), Helper.GetTextColor());
 
             // multiplicateur
-            string multiplicateur ="x"+ this.scoreMultiplier ;
-            spritebatch.DrawString(font, multiplicateur, new Vector2(Helper.GetWindowWidth() - font.MeasureString(multiplicateur).X - 40, font.MeasureString(score).Y + 30), Helper.GetTextColor());
+            string texteMultiplicateur ="x"+ this.scoreMultiplier ;
+            spritebatch.DrawString(font, texteMultiplicateur, new Vector2(Helper.GetWindowWidth() - font.MeasureString(texteMultiplicateur).X - 40, font.MeasureString(texteScore).Y + 30), Helper.GetTextColor());
 
             // The wave is created from the drawing path. The IsDisplayingWave branch calls
             // drawStartWaveText, which generates the wave and switches to IsPlaying, so it runs
@@ -486,7 +486,7 @@ namespace PjtJeu.Classe
                 {
                 
                     if (player.modificateurs.Where(x => x.nameCode == "Regeneration" && x.nbFoisEquipe != 0).Count() != 0 && this.currentState == LevelState.IsDisplayingModificator)
-                        player.SubitDegat(-(int)((float)player.sante.santeMax * ((float)player.modificateurs.Where(x => x.nameCode == "Regeneration").Sum(y => y.modificationValue) / 100)));
+                        player.SubitDegat(-(int)(player.sante.santeMax * ((float)player.modificateurs.Where(x => x.nameCode == "Regeneration").Sum(y => y.modificationValue) / 100)));
                 }
 
 
@@ -497,7 +497,7 @@ namespace PjtJeu.Classe
                         // The perfect-wave heal reads the first NickelChrome modifier, which must
                         // exist in player.modificateurs or First throws. With a value of 25 and 80
                         // max health it restores 20.
-                        player.SubitDegat(-(int)((float)player.modificateurs.First(x => x.nameCode == "NickelChrome").modificationValue * ((float)player.sante.santeMax / 100)));
+                        player.SubitDegat(-(int)((float)player.modificateurs.First(x => x.nameCode == "NickelChrome").modificationValue * (player.sante.santeMax / 100)));
                         PasDegat++;
 
                         PasDegatConsecutif++;
@@ -566,8 +566,6 @@ namespace PjtJeu.Classe
                         text = Helper.getText("Level_choixCompetenceDroit");
 
 
-                    SpriteFont font = this.font;
-
                     Vector2 pos = new Vector2(Helper.GetWindowWidth() / 2 - font.MeasureString(text).X / 2, Helper.GetWindowHeight() / 2 - font.MeasureString(text).Y / 2 - 20);
                     spritebatch.DrawString(font, text, pos, Helper.GetTextColor());
                 }
@@ -599,22 +597,18 @@ namespace PjtJeu.Classe
                         }
                     }
 
-                    List<SkillModificateur> supplementaryList;
+                    List<SkillModificateur> lstModificateursEquipes;
                     // skillNumber - 1 is -1 exactly when the last choices were passives. In that
                     // case it lists the player's own equipped modifiers, otherwise those of the
                     // skill just offered.
                     if (skillNumber - 1 == -1)
-                        supplementaryList = player.modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
+                        lstModificateursEquipes = player.modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
                     else
-                        supplementaryList = player.skills[skillNumber - 1].modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
+                        lstModificateursEquipes = player.skills[skillNumber - 1].modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
 
-                    if (supplementaryList.Count != 0)
+                    if (lstModificateursEquipes.Count != 0)
                     {
-                        string text3 = Helper.getText("Level_ModificateursActuel");
-                        SpriteFont font3 = this.font;
-
-                        Vector2 pos3 = new Vector2(80, 550);
-                        spritebatch.DrawString(font3, text3, pos3, Helper.GetTextColor());
+                        spritebatch.DrawString(this.font, Helper.getText("Level_ModificateursActuel"), new Vector2(80, 550), Helper.GetTextColor());
                     }
             
 
@@ -623,7 +617,7 @@ namespace PjtJeu.Classe
                     x = 100;
                     y = 570;
 
-                    foreach (SkillModificateur modificateur in supplementaryList)
+                    foreach (SkillModificateur modificateur in lstModificateursEquipes)
                     {
                         modificateur.DrawModificateur(content, new Rectangle(x, y, 42, 42), spritebatch, World.graphics, player);
                         x += 50;
@@ -634,7 +628,7 @@ namespace PjtJeu.Classe
                         }
                     }
 
-                    foreach (SkillModificateur modificateur in supplementaryList)
+                    foreach (SkillModificateur modificateur in lstModificateursEquipes)
                     {
                         if (modificateur.mouseOver)
                         {
@@ -693,32 +687,32 @@ namespace PjtJeu.Classe
                 generateNewWave(actualWavePower);
 
                 string waveText = Helper.getText("Level_Vague") + actualWaveNumber;
-                FloatingText Wave = new FloatingText(this, waveText, false, 3);
+                FloatingText texteNumeroVague = new FloatingText(this, waveText, false, 3);
                 SpriteFont waveFont = Helper.spritefonts["Font/5x5_square_big"];
-                Wave.Position = new Vector2(Helper.GetWindowWidth() / 2 - waveFont.MeasureString(waveText).X / 4, Helper.GetWindowHeight() / 2 - waveFont.MeasureString(waveText).Y / 2);
-                Wave.font = waveFont;
-                lstFloatingText.Add(Wave);
+                texteNumeroVague.Position = new Vector2(Helper.GetWindowWidth() / 2 - waveFont.MeasureString(waveText).X / 4, Helper.GetWindowHeight() / 2 - waveFont.MeasureString(waveText).Y / 2);
+                texteNumeroVague.font = waveFont;
+                lstFloatingText.Add(texteNumeroVague);
 
                 string vague = this.Vague.GetName();
-                FloatingText Vague = new FloatingText(this, vague, false, 3);
-                Vague.Color = this.Vague.GetColor();
+                FloatingText texteNomVague = new FloatingText(this, vague, false, 3);
+                texteNomVague.Color = this.Vague.GetColor();
                 SpriteFont vagueFont = Helper.spritefonts["Font/5x5_square_big"];
-                Vague.Position = new Vector2(Helper.GetWindowWidth() / 2 - vagueFont.MeasureString(vague).X / 4, Helper.GetWindowHeight() / 2 - vagueFont.MeasureString(vague).Y / 2 + 120);
-                Vague.font = vagueFont;
-                lstFloatingText.Add(Vague);
+                texteNomVague.Position = new Vector2(Helper.GetWindowWidth() / 2 - vagueFont.MeasureString(vague).X / 4, Helper.GetWindowHeight() / 2 - vagueFont.MeasureString(vague).Y / 2 + 120);
+                texteNomVague.font = vagueFont;
+                lstFloatingText.Add(texteNomVague);
 
                 //Difficulty
 
                 if (actualWaveNumber > 60) {
                     string difficulty = Helper.getText("Level_Difficulte") + difficultyModificator.ToString("0.#");
-                    FloatingText Difficulty = new FloatingText(this, difficulty, false, 3);
-                    Difficulty.Color = this.Vague.GetColor();
+                    FloatingText texteDifficulte = new FloatingText(this, difficulty, false, 3);
+                    texteDifficulte.Color = this.Vague.GetColor();
                     SpriteFont difficultyFont = Helper.spritefonts["Font/5x5_square_medium"];
                     // Placed 150 px below centre, using the wave-name metrics, just under the wave
                     // name at +120.
-                    Difficulty.Position = new Vector2(Helper.GetWindowWidth() / 2 - vagueFont.MeasureString(vague).X / 4, Helper.GetWindowHeight() / 2 - vagueFont.MeasureString(vague).Y / 2 + 150);
-                    Difficulty.font = difficultyFont;
-                    lstFloatingText.Add(Difficulty);
+                    texteDifficulte.Position = new Vector2(Helper.GetWindowWidth() / 2 - vagueFont.MeasureString(vague).X / 4, Helper.GetWindowHeight() / 2 - vagueFont.MeasureString(vague).Y / 2 + 150);
+                    texteDifficulte.font = difficultyFont;
+                    lstFloatingText.Add(texteDifficulte);
                 }
 
                 currentState = LevelState.IsPlaying;
@@ -739,7 +733,6 @@ namespace PjtJeu.Classe
 
             // Paused time is subtracted so spawn delays and wave timing ignore pauses.
             milliseconds = gameTime.TotalGameTime.TotalMilliseconds - World.totalPausedGame;
-            KeyboardState keyboardState = Keyboard.GetState();
             framesSincesLastMenuChanged++;
 
             #region Updating Penumbra
@@ -1013,16 +1006,16 @@ namespace PjtJeu.Classe
                     }
                 }
 
-                List<SkillModificateur> supplementaryList;
+                List<SkillModificateur> lstModificateursEquipes;
                 if (skillNumber - 1 == -1)
-                    supplementaryList = player.modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
+                    lstModificateursEquipes = player.modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
                 else
-                    supplementaryList = player.skills[skillNumber - 1].modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
+                    lstModificateursEquipes = player.skills[skillNumber - 1].modificateurs.Where(jj => jj.nbFoisEquipe != 0).ToList();
 
                 x = 100;
                 y = 570;
 
-                foreach (SkillModificateur modificateur in supplementaryList)
+                foreach (SkillModificateur modificateur in lstModificateursEquipes)
                 {
                     if (mouseState.Position.X > x && mouseState.Position.X < x + 42 && mouseState.Position.Y > y && mouseState.Position.Y < y + 42)
                     {

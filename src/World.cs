@@ -35,7 +35,7 @@ namespace PjtJeu.Classe
         public bool IsOption, IsPaused, IsAchievement, IsCredit;
         PenumbraComponent penumbra;
         public static double totalPausedGame;
-        bool hasLanguageChanged;
+        bool boutonsARecharger;
         TexturedLight logoLight;
         PointLight mouseLight;
         bool increasing;
@@ -469,20 +469,20 @@ namespace PjtJeu.Classe
             // The grid fills columns of 5 icons, 60 px square. Rows are 80 px apart starting at y
             // 180, and columns are 150 px apart starting at x 100. The 7th challenge (index 6)
             // sits at x 250, y 260.
-            int dx = 100;
-            int dy = 180;
+            int posX = 100;
+            int posY = 180;
             int count = 0;
             foreach (Achevement achevement in Helper.lstAchevement)
             {
-                achevement.DrawAchevement(content, new Rectangle(dx, dy, 60, 60), spritebatch, graphics, player);
+                achevement.DrawAchevement(content, new Rectangle(posX, posY, 60, 60), spritebatch, graphics, player);
 
-                dy += 80;
+                posY += 80;
                 count++;
                 if (count == 5)
                 {
                     count = 0;
-                    dy = 180;
-                    dx += 150;
+                    posY = 180;
+                    posX += 150;
                 }
             }
 
@@ -503,13 +503,13 @@ namespace PjtJeu.Classe
         /// </summary>
         public void UpdateAchievementInterface()
         {
-            int dx = 100;
-            int dy = 180;
+            int posX = 100;
+            int posY = 180;
             int count = 0;
             MouseState currentMouse = Mouse.GetState();
             foreach (Achevement achevement in Helper.lstAchevement)
             {
-                if (currentMouse.Position.X > dx && currentMouse.Position.X < dx + 60 && currentMouse.Position.Y > dy && currentMouse.Position.Y < dy + 60)
+                if (currentMouse.Position.X > posX && currentMouse.Position.X < posX + 60 && currentMouse.Position.Y > posY && currentMouse.Position.Y < posY + 60)
                 {
                     achevement.mouseOver = true;
                 }
@@ -518,13 +518,13 @@ namespace PjtJeu.Classe
                     achevement.mouseOver = false;
                 }
 
-                dy += 80;
+                posY += 80;
                 count++;
                 if (count == 5)
                 {
                     count = 0;
-                    dy = 180;
-                    dx += 150;
+                    posY = 180;
+                    posX += 150;
                 }
             }
         }
@@ -547,9 +547,9 @@ namespace PjtJeu.Classe
             // The rebuild waits until the start of the next update. loadButtons clears the lists
             // that the button handlers are iterating with foreach, which would throw if done
             // during the loop.
-            if (hasLanguageChanged)
+            if (boutonsARecharger)
             {
-                hasLanguageChanged = false;
+                boutonsARecharger = false;
                 loadButtons(penumbra);
             }
             if (endLevelScreen != null)
@@ -646,7 +646,7 @@ namespace PjtJeu.Classe
                                 form1 = null;
                                 // Flags a rebuild so the login button shows the logged-in name
                                 // after the dialog.
-                                hasLanguageChanged = true;
+                                boutonsARecharger = true;
                             }
                         }
                         else
@@ -661,7 +661,7 @@ namespace PjtJeu.Classe
         /// Returns false to close the current sub-screen on an Escape press, saving settings first.
         /// Otherwise it returns the flag unchanged.
         /// </summary>
-        bool retourMenuQuandEchap(bool menu)
+        bool retourMenuQuandEchap(bool estOuvert)
         {
             if (Keyboard.GetState().IsKeyDown(Keys.Escape) && kbOld.IsKeyUp(Keys.Escape))
             {
@@ -669,7 +669,7 @@ namespace PjtJeu.Classe
                 Helper.Save();
                 return false;
             }
-            return menu;
+            return estOuvert;
         }
 
         private void updateMenuButton(GameTime gameTime)
@@ -844,7 +844,7 @@ namespace PjtJeu.Classe
                             }
                             // Every label depends on the language, so all buttons are rebuilt on
                             // the next update.
-                            hasLanguageChanged = true;
+                            boutonsARecharger = true;
                             break;
                         case 5:
                             //retour

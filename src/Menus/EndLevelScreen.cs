@@ -26,20 +26,20 @@ namespace PjtJeu.Classe.Menus
         public List<Achevement> lstUnlockedAchievement = new List<Achevement>();
 
         private SpriteFont font;
-        private SpriteFont font2;
-        private SpriteFont font3;
+        private SpriteFont fontSmall;
+        private SpriteFont fontBig;
         private bool newRecord = false;
         private bool soundPlayed;
 
         private double levelTimeTaken;
 
-        private double nbEnnemieVaincuTemp;
-        private double scoreTemp = 0;
-        private double multiplicateurTemp;
+        private double nbEnnemieVaincuAffiche;
+        private double scoreAffiche = 0;
+        private double multiplicateurAffiche;
 
-        private double pasDegatConsecutifMaxTemp;
-        private double pasDegatTemp;
-        private double nbVagueTemp;
+        private double pasDegatConsecutifMaxAffiche;
+        private double pasDegatAffiche;
+        private double nbVagueAffiche;
         /// <summary>
         /// Starting at -1 makes the first icon appear a little after the other counters start. With
         /// no unlocked achievements it rises by 0 per frame and stays at -1, so the draw loop shows
@@ -47,8 +47,8 @@ namespace PjtJeu.Classe.Menus
         /// </summary>
         private double nbAchievementUnlockedAffiche = -1;
         #endregion
-        private double timeTakenTemp = 0;
-        private int soundPlay;
+        private double timeTakenAffiche = 0;
+        private int compteurSonTir;
 
         #region Initialization
 
@@ -57,8 +57,8 @@ namespace PjtJeu.Classe.Menus
             this.level = level;
             this.success = success;
             font = Helper.spritefonts["Font/5x5_square_medium"];
-            font2 = Helper.spritefonts["Font/5x5_square_small"];
-            font3 = Helper.spritefonts["Font/5x5_square_big"];
+            fontSmall = Helper.spritefonts["Font/5x5_square_small"];
+            fontBig = Helper.spritefonts["Font/5x5_square_big"];
 
             MediaPlayer.Stop();
 
@@ -96,106 +96,99 @@ namespace PjtJeu.Classe.Menus
             spriteBatch.Draw(Helper.textures["Backgrounds/Palette" + Helper.GetPaletteSprite(Helper.palette) + "/MainMenu"], 
             new Rectangle(0, 0, Helper.GetWindowWidth(), Helper.GetWindowHeight()), Color.White);
 
-            spriteBatch.DrawString(font3, Helper.getText("Fin_Fin1"), new Vector2(200, 100), Helper.GetPaletteMainColor(), 0f, Vector2.Zero, Vector2.One,SpriteEffects.None, 1);
-            spriteBatch.DrawString(font3, Helper.getText("Fin_Fin2"), new Vector2(200 + font3.MeasureString(Helper.getText("Fin_Fin1")).X, 100), Helper.GetTextColor(), 0f, Vector2.Zero, Vector2.One, SpriteEffects.None, 1);
+            spriteBatch.DrawString(fontBig, Helper.getText("Fin_Fin1"), new Vector2(200, 100), Helper.GetPaletteMainColor(), 0f, Vector2.Zero, Vector2.One,SpriteEffects.None, 1);
+            spriteBatch.DrawString(fontBig, Helper.getText("Fin_Fin2"), new Vector2(200 + fontBig.MeasureString(Helper.getText("Fin_Fin1")).X, 100), Helper.GetTextColor(), 0f, Vector2.Zero, Vector2.One, SpriteEffects.None, 1);
 
             float offsetY = font.MeasureString("Test").Y;
             float origin = 90;
 
-            string effectivefinString = Helper.getText("Fin_Vague") + (int)nbVagueTemp;
-            Vector2 size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 1 + 20), Helper.GetTextColor());
+            string texte = Helper.getText("Fin_Vague") + (int)nbVagueAffiche;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 1 + 20), Helper.GetTextColor());
 
-            effectivefinString = Helper.getText("Fin_Ennemis") + (int)nbEnnemieVaincuTemp;
-            size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 1.75f + 20), Helper.GetTextColor());
+            texte = Helper.getText("Fin_Ennemis") + (int)nbEnnemieVaincuAffiche;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 1.75f + 20), Helper.GetTextColor());
 
-            effectivefinString = Helper.getText("Fin_Multiplicateur") + (int)multiplicateurTemp;
-            size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 2.5f + 20), Helper.GetTextColor());
+            texte = Helper.getText("Fin_Multiplicateur") + (int)multiplicateurAffiche;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 2.5f + 20), Helper.GetTextColor());
 
-            effectivefinString = Helper.getText("Fin_VagueSansDegat") + (int)pasDegatTemp;
-            size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 3.25f + 20), Helper.GetTextColor());
+            texte = Helper.getText("Fin_VagueSansDegat") + (int)pasDegatAffiche;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 3.25f + 20), Helper.GetTextColor());
 
-            effectivefinString = Helper.getText("Fin_VagueConsecutiveSansDegat") + (int)pasDegatConsecutifMaxTemp;
-            size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 4 + 20), Helper.GetTextColor());
+            texte = Helper.getText("Fin_VagueConsecutiveSansDegat") + (int)pasDegatConsecutifMaxAffiche;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 4 + 20), Helper.GetTextColor());
 
             // Minutes is the 0–59 part of the span, so any whole hours are not shown in this text.
-            TimeSpan t = TimeSpan.FromMilliseconds(timeTakenTemp);
+            TimeSpan t = TimeSpan.FromMilliseconds(timeTakenAffiche);
 
             string answer = string.Format("{0:D2}:{1:D2}:{2:D3}", t.Minutes, t.Seconds, t.Milliseconds);
 
-            effectivefinString = Helper.getText("Fin_TempsTotal") + answer;
-            size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 4.75f + 20), Helper.GetTextColor());
+            texte = Helper.getText("Fin_TempsTotal") + answer;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 4.75f + 20), Helper.GetTextColor());
 
-            effectivefinString = Helper.getText("Fin_Score") + (int)scoreTemp;
-            size = font2.MeasureString(effectivefinString);
-            spriteBatch.DrawString(font2, effectivefinString, new Vector2(70, origin + offsetY * 5.5f + 20), Helper.GetTextColor());
+            texte = Helper.getText("Fin_Score") + (int)scoreAffiche;
+            spriteBatch.DrawString(fontSmall, texte, new Vector2(70, origin + offsetY * 5.5f + 20), Helper.GetTextColor());
 
             // Count-up: each frame adds a random share in [0, 1) of one seventy-fifth of the final
             // value. On average the counter reaches its total in about 150 frames. For a score of
             // 7500 that is up to 100 per frame, about 50 on average. The clamps below stop it
             // overshooting. It advances once per Draw call.
-            nbEnnemieVaincuTemp += Helper.Random.NextDouble() * (float)level.nbEnnemieVaincu / 75;
-            scoreTemp += Helper.Random.NextDouble() * (float)level.score / 75;
-            multiplicateurTemp += Helper.Random.NextDouble() * (float)level.scoreMultiplierMax / 75;
-            pasDegatTemp += Helper.Random.NextDouble() * (float)level.PasDegat / 75;
-            pasDegatConsecutifMaxTemp += Helper.Random.NextDouble() * (float)level.PasDegatConsecutifMax / 75;
-            nbVagueTemp += Helper.Random.NextDouble() * (float)level.actualWaveNumber / 75;
+            nbEnnemieVaincuAffiche += Helper.Random.NextDouble() * (float)level.nbEnnemieVaincu / 75;
+            scoreAffiche += Helper.Random.NextDouble() * (float)level.score / 75;
+            multiplicateurAffiche += Helper.Random.NextDouble() * (float)level.scoreMultiplierMax / 75;
+            pasDegatAffiche += Helper.Random.NextDouble() * (float)level.PasDegat / 75;
+            pasDegatConsecutifMaxAffiche += Helper.Random.NextDouble() * (float)level.PasDegatConsecutifMax / 75;
+            nbVagueAffiche += Helper.Random.NextDouble() * (float)level.actualWaveNumber / 75;
             nbAchievementUnlockedAffiche += Helper.Random.NextDouble() * (float)lstUnlockedAchievement.Count / 75;
-            timeTakenTemp += Helper.Random.NextDouble() * (float)levelTimeTaken / 75;
+            timeTakenAffiche += Helper.Random.NextDouble() * (float)levelTimeTaken / 75;
 
-            if (nbVagueTemp > level.actualWaveNumber)
-                nbVagueTemp = level.actualWaveNumber;
-            if (scoreTemp > level.score)
-                scoreTemp = level.score;
-            if (nbEnnemieVaincuTemp > level.nbEnnemieVaincu)
-                nbEnnemieVaincuTemp = level.nbEnnemieVaincu;
-            if (pasDegatTemp > level.PasDegat)
-                pasDegatTemp = level.PasDegat;
-            if (pasDegatConsecutifMaxTemp > level.PasDegatConsecutifMax)
-                pasDegatConsecutifMaxTemp = level.PasDegatConsecutifMax;
+            if (nbVagueAffiche > level.actualWaveNumber)
+                nbVagueAffiche = level.actualWaveNumber;
+            if (scoreAffiche > level.score)
+                scoreAffiche = level.score;
+            if (nbEnnemieVaincuAffiche > level.nbEnnemieVaincu)
+                nbEnnemieVaincuAffiche = level.nbEnnemieVaincu;
+            if (pasDegatAffiche > level.PasDegat)
+                pasDegatAffiche = level.PasDegat;
+            if (pasDegatConsecutifMaxAffiche > level.PasDegatConsecutifMax)
+                pasDegatConsecutifMaxAffiche = level.PasDegatConsecutifMax;
             // The multiplier reaching its total is the cue for the new-record banner. soundPlayed
             // keeps the sound to one play, while the banner text is redrawn every frame after
             // that.
-            if (multiplicateurTemp > level.scoreMultiplierMax)
+            if (multiplicateurAffiche > level.scoreMultiplierMax)
             {
-                multiplicateurTemp = level.scoreMultiplierMax;
+                multiplicateurAffiche = level.scoreMultiplierMax;
                 if (newRecord)
                 {
                     if (!soundPlayed)
                     {
                         Helper.PlaySoundEffect(Helper.GetMenuSelection(), true);
                     }
-                    effectivefinString = Helper.getText("Fin_NewScore");
-                    spriteBatch.DrawString(font2, effectivefinString, new Vector2(Helper.GetWindowWidth() / 2 - font2.MeasureString(effectivefinString).X / 2, origin + offsetY * 5 + 60), level.player.Color);
+                    texte = Helper.getText("Fin_NewScore");
+                    spriteBatch.DrawString(fontSmall, texte, new Vector2(Helper.GetWindowWidth() / 2 - fontSmall.MeasureString(texte).X / 2, origin + offsetY * 5 + 60), level.player.Color);
                     soundPlayed = true;
                 }
             }
             else
             {
-                // While the multiplier is still counting, soundPlay cycles 1 to 5, so the shoot
+                // While the multiplier is still counting, compteurSonTir cycles 1 to 5, so the shoot
                 // sound plays every fifth frame.
-                if (soundPlay == 5)
+                if (compteurSonTir == 5)
                 {
-                    soundPlay = 0;
+                    compteurSonTir = 0;
                     Helper.PlaySoundEffect(Helper.GetEnnemyShootSound(), true);
                 }
-                soundPlay++;
+                compteurSonTir++;
             }
 
             if (nbAchievementUnlockedAffiche > lstUnlockedAchievement.Count)
                 nbAchievementUnlockedAffiche = lstUnlockedAchievement.Count;
 
-            if (timeTakenTemp > levelTimeTaken)
-                timeTakenTemp = levelTimeTaken;
+            if (timeTakenAffiche > levelTimeTaken)
+                timeTakenAffiche = levelTimeTaken;
 
-            spriteBatch.DrawString(font2, Helper.getText("Fin_Entree"), new Vector2(70, origin + offsetY * 7 + 20), Helper.GetTextColor());
+            spriteBatch.DrawString(fontSmall, Helper.getText("Fin_Entree"), new Vector2(70, origin + offsetY * 7 + 20), Helper.GetTextColor());
 
-            spriteBatch.DrawString(font2, Helper.getText("Fin_DefiReussi"), new Vector2(930, 200), Helper.GetTextColor());
+            spriteBatch.DrawString(fontSmall, Helper.getText("Fin_DefiReussi"), new Vector2(930, 200), Helper.GetTextColor());
 
             int posX = 850;
             int posY = 250;
@@ -219,11 +212,11 @@ namespace PjtJeu.Classe.Menus
 
             // Update sets mouseOver only for this screen's unlocked list. The loop here reads the
             // flag on every achievement.
-            foreach (Achevement j in Helper.lstAchevement)
+            foreach (Achevement achevement in Helper.lstAchevement)
             {
-                if (j.mouseOver)
+                if (achevement.mouseOver)
                 {
-                    j.DrawAchevementDescription(Mouse.GetState().Position, spriteBatch, graphics, level.player);
+                    achevement.DrawAchevementDescription(Mouse.GetState().Position, spriteBatch, graphics, level.player);
                 }
             }
 
