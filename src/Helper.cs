@@ -465,7 +465,7 @@ namespace PjtJeu.Classe
                 }
                 else
                 {
-                    return 4;
+                    return numberOfPaletteSonoreTotal;
                 }
             }
         }
@@ -644,7 +644,7 @@ namespace PjtJeu.Classe
 		/// </summary>
 		public static bool Intersect(GameObject e1, Character e2)
 		{
-			bool test = false;
+			bool enContact = false;
 
 			// Characters that ignore game objects never collide, and no side effects happen.
 			if(!e2.collisionsGameObject)
@@ -661,17 +661,16 @@ namespace PjtJeu.Classe
 				RotatedRectangle e1rect = e1.GetRotatedRectangle();
 				RotatedRectangle e2rect = e2.GetRotatedRectangle();
 
-				test = e1rect.Intersects(e2rect);
+				enContact = e1rect.Intersects(e2rect);
 
 				// The ray test runs only when the rectangles do not overlap.
-				if (!test)
+				if (!enContact)
 				{
-					test = e1.ray.Intersects(e2.ray);
+					enContact = e1.ray.Intersects(e2.ray);
 				}
 
-				if (test)
+				if (enContact)
 				{
-					test = true;
 					e1.IsColliding = true;
 
 					// Read before SubitDegat so the particles use the colour the character had
@@ -729,11 +728,11 @@ namespace PjtJeu.Classe
 										// The -PiOver2 offset converts the object's angle to the
 										// direction expected by GenerateHitParticle; the same
 										// offset is used on every particle call.
-										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(204, 255), Random.Next(204, 255), Random.Next(0, 100)), e1.Angle - (float)MathHelper.PiOver2);
+										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(204, 255), Random.Next(204, 255), Random.Next(0, 100)), e1.Angle - MathHelper.PiOver2);
 										break;
 									case "Ennemy001_Base":
 									case "Ennemy004_Canon":
-										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(0, 100), Random.Next(102, 255), Random.Next(0, 50)), e1.Angle - (float)MathHelper.PiOver2);
+										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(0, 100), Random.Next(102, 255), Random.Next(0, 50)), e1.Angle - MathHelper.PiOver2);
 										break;
 									case "Ennemy004_Base":
 									case "Ennemy005":
@@ -748,9 +747,9 @@ namespace PjtJeu.Classe
 										if (e2.GetType().Name == "Ennemy006")
 										{
 											//Les particules des "cornes" de l'ennemi 6 sont en plus
-											e1.level.particleEngine.GenerateHitParticle(e2.Position, 5, new Color(Random.Next(102, 255), Random.Next(0, 30), Random.Next(0, 30)), e1.Angle - (float)MathHelper.PiOver2);
+											e1.level.particleEngine.GenerateHitParticle(e2.Position, 5, new Color(Random.Next(102, 255), Random.Next(0, 30), Random.Next(0, 30)), e1.Angle - MathHelper.PiOver2);
 										}
-										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(132, 178), Random.Next(57, 85), Random.Next(17, 44)), e1.Angle - (float)MathHelper.PiOver2);
+										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(132, 178), Random.Next(57, 85), Random.Next(17, 44)), e1.Angle - MathHelper.PiOver2);
 										break;
 									case "Ennemy003_Bouclier":
 									case "Ennemy008":
@@ -761,31 +760,31 @@ namespace PjtJeu.Classe
 										if (e2.GetType().Name == "Ennemy011")
 										{
 											//Les particules des "antennes" de l'ennemi 11 sont en plus
-											e1.level.particleEngine.GenerateHitParticle(e2.Position, 5, new Color(Random.Next(102, 255), Random.Next(200, 255), Random.Next(0, 100)), e1.Angle - (float)MathHelper.PiOver2);
+											e1.level.particleEngine.GenerateHitParticle(e2.Position, 5, new Color(Random.Next(102, 255), Random.Next(200, 255), Random.Next(0, 100)), e1.Angle - MathHelper.PiOver2);
 										}
-										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(230, 255), Random.Next(230, 255), Random.Next(230, 255)), e1.Angle - (float)MathHelper.PiOver2);
+										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(230, 255), Random.Next(230, 255), Random.Next(230, 255)), e1.Angle - MathHelper.PiOver2);
 										break;
 									case "Ennemy012":
 									case "Ennemy012_Kamikaze":
 									case "Ennemy012_Shield":
 									case "Ennemy114":
-										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(0, 50), Random.Next(0, 50), Random.Next(0, 50)), e1.Angle - (float)MathHelper.PiOver2);
+										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, new Color(Random.Next(0, 50), Random.Next(0, 50), Random.Next(0, 50)), e1.Angle - MathHelper.PiOver2);
 										break;
 									default:
-										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, e2.Color, e1.Angle - (float)MathHelper.PiOver2);
+										e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, e2.Color, e1.Angle - MathHelper.PiOver2);
 										break;
 								}
 							}
 							else
 							{
-								e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, couleurAffectee, e1.Angle - (float)MathHelper.PiOver2);
+								e1.level.particleEngine.GenerateHitParticle(e2.Position, 10, couleurAffectee, e1.Angle - MathHelper.PiOver2);
 							}
 						}
 					}
 				}
 			}
 
-			return test;
+			return enContact;
 		}
 
 		/// <summary>
@@ -839,14 +838,14 @@ namespace PjtJeu.Classe
 		/// </summary>
 		public static void initContent(ContentManager content)
         {
-			List<int> temp = new List<int>();
+			List<int> spritesCharges = new List<int>();
 			// Palettes that share a sprite set are skipped, so each set's textures are loaded
 			// once.
 			for(int i = 0; i < numberOfPaletteTotal; i++)
             {
-				if (!temp.Contains(GetPaletteSprite(i)))
+				if (!spritesCharges.Contains(GetPaletteSprite(i)))
 				{
-					temp.Add(GetPaletteSprite(i));
+					spritesCharges.Add(GetPaletteSprite(i));
 					textures.Add("Ennemies/Palette" + GetPaletteSprite(i) + "/DefaultEnnemy/base", content.Load<Texture2D>("Ennemies/Palette" + GetPaletteSprite(i) + "/DefaultEnnemy/base"));
 					textures.Add("Ennemies/Palette" + GetPaletteSprite(i) + "/DefaultEnnemy/shoot", content.Load<Texture2D>("Ennemies/Palette" + GetPaletteSprite(i) + "/DefaultEnnemy/shoot"));
 

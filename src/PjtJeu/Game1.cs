@@ -99,8 +99,7 @@ namespace PjtJeu
             // a 1280 base gives 1.5. Both come from Helper, so it is normally 1.
             float scaleX = GraphicsDevice.PresentationParameters.BackBufferWidth / baseScreenSize.X;
             float scaleY = GraphicsDevice.PresentationParameters.BackBufferHeight / baseScreenSize.Y;
-            Vector3 scalingFactor = new Vector3(scaleX, scaleY, 1);
-            globalTransformation = Matrix.CreateScale(scalingFactor);
+            globalTransformation = Matrix.CreateScale(new Vector3(scaleX, scaleY, 1));
 
             penumbra.Initialize();
             // Transform is set after Initialize so the lighting uses the same scale as the back

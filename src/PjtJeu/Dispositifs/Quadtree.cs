@@ -51,10 +51,10 @@ namespace PjtJeu.Dispositifs
         {
             if (level+1 <= MAX_LEVELS)
             {
-                int subWidth = (int)(bounds.Width / 2);
-                int subHeight = (int)(bounds.Height / 2);
-                int x = (int)bounds.X;
-                int y = (int)bounds.Y;
+                int subWidth = bounds.Width / 2;
+                int subHeight = bounds.Height / 2;
+                int x = bounds.X;
+                int y = bounds.Y;
 
                 nodes[0] = new Quadtree(level + 1, new RotatedRectangle(new Rectangle(x, y, subWidth, subHeight), 0));
                 nodes[1] = new Quadtree(level + 1, new RotatedRectangle(new Rectangle(x, y + subHeight, subWidth, subHeight), 0));
@@ -140,17 +140,17 @@ namespace PjtJeu.Dispositifs
             return returnObjects;
         }
         /// <summary>
-        /// Collision candidates for pRect. If it fits a child, this searches that child and adds
+        /// Collision candidates for mov. If it fits a child, this searches that child and adds
         /// this node's own objects. If it crosses a midpoint, it returns the whole subtree.
         /// </summary>
-        public List<Movable> retrieve(Movable pRect)
+        public List<Movable> retrieve(Movable mov)
         {
             List<Movable> returnObjects = new List<Movable>();
-            int index = getIndex(pRect, false);
+            int index = getIndex(mov, false);
             if (index != -1 && nodes[0] != null)
             {
                 //Object c renvoyé
-                returnObjects = nodes[index].retrieve(pRect);
+                returnObjects = nodes[index].retrieve(mov);
             }
             if (index == -1 && nodes[0] != null)
             {
