@@ -185,7 +185,7 @@ namespace PjtJeu.Classe
         /// Scales damage by defence plus research, hurts this foe, may spread damage to foes of the
         /// same type, then dims the tint to match remaining health.
         /// </summary>
-        public override void SubitDegat(Nullable<int> degat)
+        public override void SubitDegat(int? degat)
         {
             // A null degat compares false, so this block only runs for a real hit above 500000;
             // the listed types then take zero from it.
